@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityScript = System;
+using UnityScript.Lang;
+using Boo.Lang.Runtime;
+/// <summary>
+/// Empty tag component.
+/// </summary>
+[System.SerializableAttribute()]
+public class CombinedObjects : MonoBehaviour
+{
+    public virtual void Main()
+    {
+    }
+}

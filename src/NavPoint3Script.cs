@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[System.Serializable]
+public class NavPoint3Script : MonoBehaviour
+{
+    public GameObject NextNavPoint;
+    public MissionManager MissionManager;
+
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        // A zero or negative time scale means the game is paused, so no squadron is started.
+        if (!(Time.timeScale <= 0) && other.gameObject.tag == "Player")
+        {
+            // The coroutine runs on this object, and deactivating the object on the next line
+            // stops coroutines started here.
+            StartCoroutine(MissionManager.ActivateSquadron3());
+            gameObject.SetActive(false);
+            transform.position = new Vector3(transform.position.x + Random.Range(10000, 20000), 0, 0);
+        }
+    }
+}

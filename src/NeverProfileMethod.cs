@@ -1,0 +1,6 @@
+using System;
+
+/// <summary>
+/// Attribute with no members.
+/// </summary>
+public class NeverProfileMethod : Attribute{ }
