@@ -63,7 +63,7 @@ public class AutoTargetScript : MonoBehaviour {
 		
 		PlayerPos = GunTransform.position;
 		TargetPos = target.position;
-		RelPos = PlayerPos - TargetPos;//current targeting relative position
+		RelPos = TargetPos - PlayerPos;//current targeting relative position
 		print(RelPos);
 		ThisDistance = RelPos.magnitude;
 		// Per-frame displacement, because previousPos still holds last frame's positions and is

@@ -105,7 +105,7 @@ public class AutoTargetScript1 : MonoBehaviour {
 		
 		PlayerPos = TargetComputer.position;
 		TargetPos = target.position;
-		RelPos = PlayerPos - TargetPos;//current targeting relative position
+		RelPos = TargetPos - PlayerPos;//current targeting relative position
 		
 		// Per-frame displacement, because previousPos holds the previous frame's positions until
 		// the end of this method.

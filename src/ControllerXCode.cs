@@ -224,12 +224,12 @@ public class ControllerXCode : MonoBehaviour
         else if (inputValue == 7)//Use Time Bonus
         {
             if (sciptGameLogic && !isGameFinished && isUserAlive) 
-                sciptGameLogic.UseTimeBonus();
+                sciptGameLogic.StartCoroutine(sciptGameLogic.UseTimeBonus());
         }
         else if (inputValue == 8)//Use Shield Bonus
         {
             if (sciptGameLogic && !isGameFinished && isUserAlive) 
-                sciptGameLogic.UseShieldBonus();
+                sciptGameLogic.StartCoroutine(sciptGameLogic.UseShieldBonus());
         }
         else if (inputValue == 10)//Turn start aircraft
         {

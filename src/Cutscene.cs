@@ -147,6 +147,8 @@ public class Cutscene : MonoBehaviour
 
         // End runs after the last enabled shot's time, or is also started by Skip, so it can run
         // twice.
+        // An intro that plays to its end starts the opening radio messages, as a skip does.
+        if (gameObject == MissionCMD.Cutscene1) MissionCMD.StartCoroutine_Auto(MissionCMD.MissionStartMS());
         StartCoroutine(End());
     }
 

@@ -14,7 +14,7 @@ using UnityScript.Lang;
 	[Serializable]
 	public class EnemyArea : MonoBehaviour
 	{
-		public List<GameObject> affected;
+		public System.Collections.Generic.List<GameObject> affected;
 
 		public EnemyArea()
 		{

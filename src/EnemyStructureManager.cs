@@ -300,11 +300,9 @@ public class EnemyStructureManager : MonoBehaviour {
 			HUDIndicatorCMD.Target.gameObject.tag = "Untagged";
 		}
 
-		// This branch tests Waypoints but walks Accessories, so it fails when Waypoints is set and
-		// Accessories is null.
 		if(Waypoints != null) {
 			int i = 0;
-			GameObject[] gameObjectArray = Accessories;
+			GameObject[] gameObjectArray = Waypoints;
 			int num = gameObjectArray.Length;
 			while(i < num) {
 				gameObjectArray[i].transform.parent = null;
@@ -578,9 +576,8 @@ public class EnemyStructureManager : MonoBehaviour {
 			// root. Example: 3000 units away gives 9,000,000 > 6,250,000.
 			if((MyTrans.position - Player.position).sqrMagnitude > 2500 * 2500) {
 				rigidbody.useGravity = false;
-				// The compound assignment raises the shared MissionManager.FlightFloor by 20 on
-				// every toggle, and the structure is placed at the new value.
-				int FlightFloorTemp = MissionManagerCMD.FlightFloor += 20;
+				// The structure is placed 20 above the shared MissionManager.FlightFloor.
+				int FlightFloorTemp = MissionManagerCMD.FlightFloor + 20;
 				Vector3 newLoc = MyTrans.position;
 				newLoc.y = FlightFloorTemp;
 				MyTrans.position = newLoc;
@@ -591,7 +588,7 @@ public class EnemyStructureManager : MonoBehaviour {
 		if(Disabled) {
 			if((MyTrans.position - Player.position).sqrMagnitude < 2500 * 2500) {
 				rigidbody.useGravity = true;
-				int FlightFloorTemp = MissionManagerCMD.FlightFloor += 20;
+				int FlightFloorTemp = MissionManagerCMD.FlightFloor + 20;
 				Vector3 newLoc = MyTrans.position;
 				newLoc.y = FlightFloorTemp;
 				MyTrans.position = newLoc;

@@ -22,7 +22,7 @@ public class Explosion : MonoBehaviour {
 			}
 			// Objects without an ApplyDamage receiver are passed over silently, so scenery can sit
 			// inside the blast.
-			nearbyObject.collider.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+			nearbyObject.collider.SendMessage("ApplyDamage", (float)damage, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

@@ -1066,7 +1066,7 @@ public class FX_3DRadar_Mgr : MonoBehaviour {
 					}
 
 
-					RenderTexture RadarRenderTexture = new RenderTexture(TSize[0], TSize[1], RTextureAnsio);
+					RenderTexture RadarRenderTexture = new RenderTexture(TSize[0], TSize[1], PropsInt[0]);
 
 					switch (_FilterMode) {
 						case filterMode.Point:
@@ -1080,9 +1080,9 @@ public class FX_3DRadar_Mgr : MonoBehaviour {
 							break;
 					}
 
-					// PropsInt[0] holds the depth-buffer choice, yet it is written to anisoLevel.
-					// RTextureAnsio is passed as the depth argument of the constructor.
-					RadarRenderTexture.anisoLevel = PropsInt[0];
+					// PropsInt[0], the depth-buffer choice, is the constructor's depth argument;
+					// RTextureAnsio is the anisotropic filtering level.
+					RadarRenderTexture.anisoLevel = RTextureAnsio;
 					RadarRenderTexture.antiAliasing = PropsInt[1];
 
 
@@ -1326,7 +1326,7 @@ public class FX_3DRadar_Mgr : MonoBehaviour {
 
 			// Sends a zero-damage ApplyDamage so any receiver on the target can react to being
 			// selected. DontRequireReceiver keeps targets without a handler quiet.
-			SelectedTarget[0].SendMessage("ApplyDamage", 0, SendMessageOptions.DontRequireReceiver);
+			SelectedTarget[0].SendMessage("ApplyDamage", 0f, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 	

@@ -30,7 +30,7 @@ public class HangarManager : MonoBehaviour {
 	public UILabel ShipMissileCT;
 	public UILabel ShipBombCT;
 	public scriptSeekSteer ShipSteering;
-	public SmoothFollow3 CamLook;
+	public SmoothFollow CamLook;
 	public HangarCamera CamMove;
 	public scriptRotationLoop ShuttleSpin;
 	public ForwardMovement PlanetMovement;
@@ -93,7 +93,7 @@ public class HangarManager : MonoBehaviour {
 		ShipSpeedScript.value = ((ShipSpecs) Craft[SelectedCraft].GetComponent(typeof(ShipSpecs))).Speed[SelectedSkin];
 		// Both camera components are fetched at runtime from the main camera, which overrides any
 		// references set in the inspector.
-		CamLook = (SmoothFollow3) Camera.main.gameObject.GetComponent(typeof(SmoothFollow3));
+		CamLook = (SmoothFollow) Camera.main.gameObject.GetComponent(typeof(SmoothFollow));
 		CamMove = (HangarCamera) Camera.main.gameObject.GetComponent(typeof(HangarCamera));
 		CamMove.audio.volume = MusicVolumeCMD.MusicVolSlider;
 		if (MusicVolumeCMD.MusicMuted == b) { CamMove.audio.volume = 0; }
@@ -581,7 +581,7 @@ public class HangarManager : MonoBehaviour {
 			CamMove.ViewFighters();
 		}
 		if (Craft[SelectedCraft].name == "EC4 SHUTTLE") {
-			if (PlayerPrefs.GetInt("HB") >= 1) {
+			if (PlayerPrefs.GetInt("EC4") >= 1) {
 				PadLock.SetActive(false);
 				Price3.SetActive(false);
 				Price1.SetActive(false);
@@ -892,7 +892,7 @@ public class HangarManager : MonoBehaviour {
 		ShipSteering.enabled = true;
 		CamLook.target = Craft[SelectedCraft].transform;
 		// The Shuttle gets a camera follow distance of 16. Other ships keep the distance already
-		// set on SmoothFollow3.
+		// set on SmoothFollow.
 		if (Craft[SelectedCraft].name == "EC4 SHUTTLE") { CamLook.distance = 16; }
 		CamLook.enabled = true;
 		((ShipSpecs) Craft[SelectedCraft].GetComponent(typeof(ShipSpecs))).EngineStart();

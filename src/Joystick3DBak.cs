@@ -8,7 +8,7 @@ using UnityEngine;
 using System;
 
 [Serializable]
-public class Joystick3DBak : MonoBehaviour {
+public class Joystick3D : MonoBehaviour {
 	public GameObject joystick;
 	public GameObject bg;
 	public Vector2 deadzone;

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
+using Array = System.Array;
 
 public partial class MissionManager : UnityEngine.MonoBehaviour
 {
@@ -571,7 +572,7 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 		PlayerCMD.CamTarget.AddComponent("scriptRotationLoop");
 		scriptRotationLoop CamRot = (scriptRotationLoop)PlayerCMD.CamTarget.GetComponent(typeof(scriptRotationLoop));
 		CamRot.rotationsPerMinute = 4;
-		if (scriptPauseOptions.MusicMuted == isTrue)
+		if (MusicVolumeCMD.MusicMuted == isTrue)
 		{
 			MainCam.audio.volume = 0f;
 		}

@@ -4,7 +4,6 @@ using System.Collections;
 using UnityScript.Lang;
 using Boo.Lang.Runtime;
 
-[System.Serializable]
 public partial class MissionManager : MonoBehaviour
 {
 	public virtual void  Main (){}

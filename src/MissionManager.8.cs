@@ -809,6 +809,7 @@ public partial class MissionManager : MonoBehaviour
 		}
 	}
 
+#if MISSIONMANAGER_MESSAGEGENERATOR // unfinished: its enumerator has no MoveNext, and nothing uses it
 	[System.Serializable]
 	internal sealed partial class MessageGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
@@ -840,4 +841,5 @@ public partial class MissionManager : MonoBehaviour
 			}
 		}
 	}
+#endif
 }

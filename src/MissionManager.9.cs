@@ -119,6 +119,7 @@ using UnityScript.Lang;
 			}
 		}
 
+#if MISSIONMANAGER_9_REPEATS // PlayMsgs, AttractModeOn and PlayCutscene2 stand also in MissionManager.4.cs, which is built
 		/// <summary>
 		/// Holds PlayingMSGS for its whole run and clears it at the end; in attract mode it only
 		/// sets and clears the flag.
@@ -316,7 +317,7 @@ using UnityScript.Lang;
 			scriptRotationLoop scriptRL2;
 			scriptRL2 = (scriptRotationLoop)PlayerCMD.CamTarget.GetComponent(typeof(scriptRotationLoop));
 			scriptRL2.rotationsPerMinute = 4;
-			if (scriptPauseOptions.MusicMuted == true)
+			if (MusicVolumeCMD.MusicMuted == true)
 			{
 				MainCam.audio.volume = (float)0;
 			}
@@ -394,5 +395,6 @@ using UnityScript.Lang;
 				yield return null;
 			}
 		}
+#endif
 	}
     #pragma warning restore 109

@@ -28,7 +28,7 @@ public class OBJButtonTouch : MonoBehaviour
     public GameObject PauseButton;
     public GameObject PlayerOBJ;
     public GameObject PauseOBJ;
-    public scriptPause PauseCMD;
+    public scriptPauseOptions PauseCMD;
     public scriptXwingOpen PlayerCMD;
     public bool FiringLasers;
     public bool HighSpeed;
@@ -53,7 +53,7 @@ public class OBJButtonTouch : MonoBehaviour
         PlayerOBJ = GameObject.FindWithTag("Player");
         PlayerCMD = ((scriptXwingOpen)(PlayerOBJ.GetComponent(typeof(scriptXwingOpen))));
         MissionCMD = ((MissionManager)(GameObject.Find("MissionManager").GetComponent(typeof(MissionManager))));
-        PauseCMD = ((scriptPause)(PauseOBJ.GetComponent(typeof(scriptPause))));
+        PauseCMD = ((scriptPauseOptions)(PauseOBJ.GetComponent(typeof(scriptPauseOptions))));
         CommandButton = ((UISprite)(CommandButtonGO.GetComponent(typeof(UISprite))));
         SpeedButton = ((UISprite)(SpeedButtonGO.GetComponent(typeof(UISprite))));
         SpeedButton2 = ((UISprite)(SpeedButton2GO.GetComponent(typeof(UISprite))));

@@ -1,6 +1,6 @@
 [System.Serializable]
 public enum radarZoom {
- Normal,
+ Whole,
  Zoom_In_2X,
  Zoom_In_X4,
  Boost_1_5,

@@ -65,7 +65,7 @@ public class RandomMines : MonoBehaviour
 
 	public virtual GameObject[] FindGameObjectsWithTags(string[] tags)
 	{
-		var array = new Array();
+		var array = new UnityScript.Lang.Array();
 		foreach (string tag in tags)
 		{
 			// Each tag's results are appended in tag order; an object carrying one tag is listed

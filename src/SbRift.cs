@@ -1,9 +1,9 @@
 [System.Serializable]
 public enum sbRift {
  /// <summary>
- /// Main_Right_Camera is 0, the default; reordering changes saved camera choices.
+ /// Single_Camera (the main or right camera) is 0, the default; reordering changes saved camera choices.
  /// </summary>
- Main_Right_Camera,
+ Single_Camera,
  Left_Camera,
  Both
 }

@@ -86,7 +86,7 @@ public class scriptPauseMenu : MonoBehaviour
 			// frozen and silent after the menu closes.
 			Time.timeScale = 1;
 			AudioListener.pause = false;
-			scriptPause.pause = false;
+			scriptPauseOptions.pause = false;
 			OBJButtonTouch.Paused = false;
 			AudioSource.PlayClipAtPoint(Click, transform.position);
 			gameObject.SetActiveRecursively (false);
@@ -99,7 +99,7 @@ public class scriptPauseMenu : MonoBehaviour
 			Application.LoadLevel ("AlphaSquadronMainMenu");
 			Time.timeScale = 1;
 			AudioListener.pause = false;
-			scriptPause.pause = false;
+			scriptPauseOptions.pause = false;
 			OBJButtonTouch.Paused = false;	
 			AudioSource.PlayClipAtPoint(Click, transform.position);
 			gameObject.SetActiveRecursively (false);

@@ -14,8 +14,8 @@ using UnityScript.Lang;
 [Serializable]
 public class scriptXwing : MonoBehaviour
 {
-	public Joystick moveTouchPad;
-	public Joystick fireTouchPad;
+	public Joystick3D moveTouchPad;
+	public Joystick3D fireTouchPad;
 	/// <summary>
 	/// Cooldowns in seconds, one per socket: with the fire pad held, socket one fires every 0.3 s
 	/// and socket four every 1.2 s, so in 1.2 s socket one fires four times and socket four once.

@@ -15,8 +15,8 @@ using UnityScript.Lang;
 [Serializable]
 public class scriptXwingLevel2 : MonoBehaviour
 {
-	public Joystick moveTouchPad;
-	public Joystick fireTouchPad;
+	public Joystick3D moveTouchPad;
+	public Joystick3D fireTouchPad;
 	public float fireRate;
 	public float fireRate2;
 	public float fireRate3;

@@ -10,9 +10,9 @@ public class scriptXwingOpenBak : MonoBehaviour
 	[NonSerialized]
 	public static bool playerAlive = true;
 	
-	public Joystick moveTouchPad;
-	public Joystick fireTouchPad;
-	public Joystick BurnTouchPad;
+	public Joystick3D moveTouchPad;
+	public Joystick3D fireTouchPad;
+	public Joystick3D BurnTouchPad;
 
 	public bool BoundaryTurn = false;
 	

@@ -3,8 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public class scriptXwingTrench : MonoBehaviour
 {
-	public Joystick moveTouchPad;
-	public Joystick fireTouchPad;
+	public Joystick3D moveTouchPad;
+	public Joystick3D fireTouchPad;
 	float fireRate = 0.2f;
 	float fireRate2 = 0.8f;
 	float fireRate3 = 0.6f;
@@ -242,23 +242,23 @@ public class scriptXwingTrench : MonoBehaviour
 			{
 				// HIGHSCORE is compared with Score1 through Score5 in turn. Beating any one of
 				// them goes to ScreenEnterName.
-				if (PlayerPrefs.GetFloat("HIGHSCORE") > PlayerPrefs.GetFloat("Score1"))
+				if (PlayerPrefs.GetInt("HIGHSCORE") > PlayerPrefs.GetFloat("Score1"))
 				{
 					Application.LoadLevel ("ScreenEnterName");
 				}
-				else if (PlayerPrefs.GetFloat("HIGHSCORE") > PlayerPrefs.GetFloat("Score2"))
+				else if (PlayerPrefs.GetInt("HIGHSCORE") > PlayerPrefs.GetFloat("Score2"))
 				{
 					Application.LoadLevel ("ScreenEnterName");
 				}
-				else if (PlayerPrefs.GetFloat("HIGHSCORE") > PlayerPrefs.GetFloat("Score3"))
+				else if (PlayerPrefs.GetInt("HIGHSCORE") > PlayerPrefs.GetFloat("Score3"))
 				{
 					Application.LoadLevel ("ScreenEnterName");
 				}
-				else if (PlayerPrefs.GetFloat("HIGHSCORE") > PlayerPrefs.GetFloat("Score4"))
+				else if (PlayerPrefs.GetInt("HIGHSCORE") > PlayerPrefs.GetFloat("Score4"))
 				{
 					Application.LoadLevel ("ScreenEnterName");
 				}
-				else if (PlayerPrefs.GetFloat("HIGHSCORE") > PlayerPrefs.GetFloat("Score5"))
+				else if (PlayerPrefs.GetInt("HIGHSCORE") > PlayerPrefs.GetFloat("Score5"))
 				{
 					Application.LoadLevel ("ScreenEnterName");
 				}
@@ -310,7 +310,7 @@ public class scriptXwingTrench : MonoBehaviour
 		}
 	}
 	
-	void  ResetXwing ()
+	public void  ResetXwing ()
 	{
 		if (deathexp)
 		{

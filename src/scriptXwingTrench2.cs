@@ -3,8 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public class scriptXwingTrench2 : MonoBehaviour
 {
-	public Joystick moveTouchPad;
-	public Joystick fireTouchPad;
+	public Joystick3D moveTouchPad;
+	public Joystick3D fireTouchPad;
 	public float fireRate = 0.3f;
 	public float fireRate2 = 0.9f;
 	public float fireRate3 = 1.5f;
@@ -246,7 +246,7 @@ public class scriptXwingTrench2 : MonoBehaviour
 		}
 	}
 	
-	void  ResetXwing ()
+	public void  ResetXwing ()
 	{
 		if (deathexp)
 		{

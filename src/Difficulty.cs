@@ -1,0 +1,7 @@
+[System.Serializable]
+public enum Difficulty
+{
+	EASY,
+	MEDIUM,
+	HARD
+}
