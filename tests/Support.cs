@@ -15,6 +15,7 @@ public abstract class GameTest : IDisposable
 		PlayerPrefs.path = prefsFile;
 		PlayerPrefs.DeleteAll();
 		Host.Reset();
+		Language.SwitchLanguage(LanguageCode.EN);
 	}
 
 	public void Dispose()

@@ -25,8 +25,8 @@ public static class Language
 	public static string Get(string key, string sheet)
 	{
 		Dictionary<string, string> texts;
-		string sheetName = sheet ?? "";
-		if (!loaded.TryGetValue(sheetName, out texts)) loaded[sheetName] = texts = Load(sheetName);
+		string path = Path.Combine(SheetFolder ?? "", (sheet ?? "") + ".txt");
+		if (!loaded.TryGetValue(path, out texts)) loaded[path] = texts = Load(path);
 		string text;
 		return key != null && texts.TryGetValue(key, out text) ? text : key;
 	}
@@ -40,12 +40,11 @@ public static class Language
 			if (localize.enabled && localize.gameObject.activeInHierarchy) localize.Localize();
 	}
 
-	/// <summary>The current language's column of the sheet file, key to text.</summary>
-	static Dictionary<string, string> Load(string sheet)
+	/// <summary>The current language's column of a sheet file, key to text.</summary>
+	static Dictionary<string, string> Load(string path)
 	{
 		var texts = new Dictionary<string, string>();
-		string path = Path.Combine(SheetFolder ?? "", sheet + ".txt");
-		if (sheet.Length == 0 || !File.Exists(path)) return texts;
+		if (!File.Exists(path)) return texts;
 		int column = -1;
 		foreach (string line in File.ReadAllLines(path))
 		{
