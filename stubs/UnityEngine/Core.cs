@@ -483,7 +483,7 @@ namespace UnityEngine
 			Time.timeScale = 1f; Time.frameCount = 0;
 			Application.loadHistory.Clear(); Application.openedURLs.Clear(); Application.quitRequested = false;
 			Application.loadedLevel = 0; Application.loadedLevelName = sceneName;
-			Input.Reset(); GUI.Reset(); Resources.Reset(); Physics.Reset(); Screen.Reset(); Debug.Reset();
+			Input.Reset(); GUI.Reset(); Resources.Reset(); Physics.Reset(); Screen.Reset(); Debug.Reset(); Media.Reset();
 		}
 
 		/// <summary>Runs the given number of frames.</summary>
