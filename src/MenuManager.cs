@@ -111,8 +111,12 @@ public class MenuManager : MonoBehaviour {
         GameTypeScroll.SetActive(true);
         SelectMissionHeader.SetActive(false);
         SelectMissionHeader2.SetActive(false);
+        SelectMissionHeader3.SetActive(false);
+        SelectMissionHeader4.SetActive(false);
         Campaign1Scroll.SetActive(false);
         Campaign2Scroll.SetActive(false);
+        DogFightsScroll.SetActive(false);
+        TutorialScroll.SetActive(false);
     }
 
     /// <summary>
