@@ -1,12 +1,14 @@
 /*
- * When Fire1 goes down in the frame Fire is called, spawns a bomb at the hook and sends it forward
- * at 30 units per second.
+ * Each frame Fire checks whether Fire1 went down; if so it spawns a bomb at the hook and sends it
+ * forward at 30 units per second.
  */
 using UnityEngine;
 
 public class BombLauncher : MonoBehaviour {
 	public Rigidbody projectile;
 	public Transform bombHook;
+	
+	public void Update () { Fire(); }
 	
 	public void Fire () {
 	   if (Input.GetButtonDown ("Fire1")) {

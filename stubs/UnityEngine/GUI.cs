@@ -18,6 +18,7 @@ namespace UnityEngine
 			public string Text;
 			public Rect rect;
 			public Texture Texture;
+			public Matrix4x4 matrix;	// GUI.matrix when drawn: where the control really shows
 		}
 
 		/// <summary>The controls of the current frame, or of the last one once it has ended.</summary>
@@ -75,7 +76,7 @@ namespace UnityEngine
 		internal static Record Add(string kind, string text, Rect r, Texture tex)
 		{
 			Vector2 o = Origin;
-			Record rec = new Record { Kind = kind, Text = text ?? (tex ? tex.name : ""), rect = new Rect(r.x + o.x, r.y + o.y, r.width, r.height), Texture = tex };
+			Record rec = new Record { Kind = kind, Text = text ?? (tex ? tex.name : ""), rect = new Rect(r.x + o.x, r.y + o.y, r.width, r.height), Texture = tex, matrix = matrix };
 			Drawn.Add(rec);
 			return rec;
 		}
