@@ -37,6 +37,7 @@ public class ObjectCache
 		}
 		if (obj.activeSelf)
 		{
+			obj = objects[cacheIndex];
 			Debug.LogWarning("Spawn of " + prefab.name + " exceeds cache size of " + cacheSize + "! Reusing an active object.");
 			Spawner.Destroy(obj);
 		}
