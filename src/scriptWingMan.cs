@@ -512,6 +512,7 @@ public class scriptWingMan : MonoBehaviour
 		{
 			if (damagefx && Life <= 0 && isDestructible)
 			{
+				ResetXwing();
 			}	
 		}
 	}
