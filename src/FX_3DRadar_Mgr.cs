@@ -1365,7 +1365,7 @@ public class FX_3DRadar_Mgr : MonoBehaviour {
 	public virtual void PreviousTarget() {
 		if (TargetListAll.Count > 0) {
 			// Wraps backward. With 3 contacts, index 0 becomes 3 and then 2.
-			if (ThisCurrentTarget.x == 0)
+			if (ThisCurrentTarget.x == 0 || ThisCurrentTarget.x > TargetListAll.Count)
 				ThisCurrentTarget.x = TargetListAll.Count;
 			if (ThisCurrentTarget.x > 0)
 				ThisCurrentTarget.x--;
@@ -1421,7 +1421,7 @@ public class FX_3DRadar_Mgr : MonoBehaviour {
 	public virtual void PreviousSubComp() {
 		FindSubComp();
 		if (SelectedTarget[0] && SubComponentList.Count > 0) {
-			if (ThisCurrentTarget.y == 0)
+			if (ThisCurrentTarget.y == 0 || ThisCurrentTarget.y > SubComponentList.Count)
 				ThisCurrentTarget.y = SubComponentList.Count;
 			if (ThisCurrentTarget.y > 0)
 				ThisCurrentTarget.y--;
@@ -1471,7 +1471,7 @@ public class FX_3DRadar_Mgr : MonoBehaviour {
 	
 	public virtual void PreviousHostile() {
 		if (TargetListHostile.Count > 0) {
-			if (ThisCurrentTarget.x == 0)
+			if (ThisCurrentTarget.x == 0 || ThisCurrentTarget.x > TargetListHostile.Count)
 				ThisCurrentTarget.x = TargetListHostile.Count;
 			if (ThisCurrentTarget.x > 0)
 				ThisCurrentTarget.x--;

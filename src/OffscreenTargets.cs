@@ -20,10 +20,8 @@ public class OffscreenTargets : MonoBehaviour
     {
         string[] gameObjectWithMyTags = new string[]{"NavPoint", "Enemy", "WingManRight", "WingManLeft", "EnemyStructure", "ElysianTransport", "ElysianShuttle", "Ring"};
         gameObjectsWithMyTags = FindGameObjectsWithTags(gameObjectWithMyTags);
-        // The panel list is rebuilt before the new array is assigned, so rebuildList sees the
-        // previous set.
-        IndicatorPanelCMD.rebuildList();
         IndicatorPanelCMD.gameObjectsWithMyTags = gameObjectsWithMyTags;
+        IndicatorPanelCMD.rebuildList();
     }
 
     public virtual void FindOffscreenNavs()
@@ -31,8 +29,8 @@ public class OffscreenTargets : MonoBehaviour
         // Same as FindOffscreenTargets but without enemy and enemy structure tags.
         string[] gameObjectWithMyTags = new string[]{"NavPoint", "WingManRight", "WingManLeft", "ElysianTransport", "ElysianShuttle", "Ring"};
         gameObjectsWithMyTags = FindGameObjectsWithTags(gameObjectWithMyTags);
-        IndicatorPanelCMD.rebuildList();
         IndicatorPanelCMD.gameObjectsWithMyTags = gameObjectsWithMyTags;
+        IndicatorPanelCMD.rebuildList();
     }
 
     public virtual GameObject[] FindGameObjectsWithTags(string[] tags)

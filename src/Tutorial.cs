@@ -150,6 +150,7 @@ public class Tutorial : MonoBehaviour
 			InvokeRepeating("CheckNavComplete", 0.1f, 0.1f);
 		else if (Tut3)
 		{
+			InvokeRepeating("CheckNavComplete2", 0.1f, 0.1f);
 		}
 	}
 
