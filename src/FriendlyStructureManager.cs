@@ -313,39 +313,41 @@ public class FriendlyStructureManager : MonoBehaviour {
 		ApplyForce();
 		}
 
+		// The mission events run on the mission manager: this object is deactivated below, which
+		// would stop them at their first wait.
 		// squadrons
 		if (ActivateSquadron)
 		{
 		if (WhichSquadron == 1)
-		StartCoroutine_Auto(MissionManagerCMD.ActivateSquadron1());
+		MissionManagerCMD.StartCoroutine_Auto(MissionManagerCMD.ActivateSquadron1());
 		else if (WhichSquadron == 2)
-		StartCoroutine_Auto(MissionManagerCMD.ActivateSquadron2());
+		MissionManagerCMD.StartCoroutine_Auto(MissionManagerCMD.ActivateSquadron2());
 		else if (WhichSquadron == 3)
-		StartCoroutine_Auto(MissionManagerCMD.ActivateSquadron3());
+		MissionManagerCMD.StartCoroutine_Auto(MissionManagerCMD.ActivateSquadron3());
 		else if (WhichSquadron == 4)
-		StartCoroutine_Auto(MissionManagerCMD.ActivateSquadron4());
+		MissionManagerCMD.StartCoroutine_Auto(MissionManagerCMD.ActivateSquadron4());
 		}
 		
 		// structure
 		if (ActivateStructure)
 		{
 		if (WhichStructure == 1)
-		StartCoroutine_Auto(MissionManagerCMD.ActivateStructure1());
+		MissionManagerCMD.StartCoroutine_Auto(MissionManagerCMD.ActivateStructure1());
 		else if (WhichStructure == 2)
-		StartCoroutine_Auto(MissionManagerCMD.ActivateStructure2());
+		MissionManagerCMD.StartCoroutine_Auto(MissionManagerCMD.ActivateStructure2());
 		else if (WhichStructure == 3)
-		StartCoroutine_Auto(MissionManagerCMD.ActivateStructure3());
+		MissionManagerCMD.StartCoroutine_Auto(MissionManagerCMD.ActivateStructure3());
 		else if (WhichStructure == 4)
-		StartCoroutine_Auto(MissionManagerCMD.ActivateStructure4());
+		MissionManagerCMD.StartCoroutine_Auto(MissionManagerCMD.ActivateStructure4());
 		}
 		
 		// Secondary Objective
 		if(IsSecondaryObjective)
-		StartCoroutine_Auto(MissionManagerCMD.SecondaryObjectiveComplete());
+		MissionManagerCMD.StartCoroutine_Auto(MissionManagerCMD.SecondaryObjectiveComplete());
 	
 		// Navpoint
 		if(NavComplete)
-		StartCoroutine_Auto(MissionManagerCMD.NavPointCleared());
+		MissionManagerCMD.StartCoroutine_Auto(MissionManagerCMD.NavPointCleared());
 		
 		// free up structure for further spawns
 		if(MissionManagerCMD.Structure1Active == switchB)

@@ -204,20 +204,19 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 					// Each passed check adds one point to MissionCStatus before TallyMedal reads
 					// it. For example, at most one life lost, inside the time objective and with
 					// the secondary done gives +3.
-					if (Results.LivesLost <= 1)
-					{
-						MissionCStatus++;
-					}
 					if (!DogFightMode)
 					{
 						Key = "MISSION_TITLE";
 						MissionTitle = Language.Get(RuntimeServices.op_Addition((object)LocalizationNum, Key), SheetName);
 					}
-					// UpdateResults runs after MissionName is set and before CompletionTime is
-					// compared, so the completion time it fills in is the one judged against
-					// TimeObjective.
+					// UpdateResults runs after MissionName is set and before LivesLost and
+					// CompletionTime are compared, so the values it fills in are the ones judged.
 					Results.MissionName = MissionTitleOBJ.text;
 					SceneManager.UpdateResults();
+					if (Results.LivesLost <= 1)
+					{
+						MissionCStatus++;
+					}
 					if (Results.CompletionTime <= TimeObjective)
 					{
 						Results.TimeObjective = true;

@@ -530,6 +530,7 @@ namespace UnityEngine
 			ResumeRoutines(r => r.yieldFrame < Time.frameCount && (r.waitingFor == null
 				|| (r.waitingFor is WaitForSeconds && Time.time >= r.resumeTime)
 				|| (r.waitingFor is Coroutine && ((Coroutine)r.waitingFor).done)));
+			RunStarts();
 			foreach (MonoBehaviour mb in Live().ToList()) Call(mb, "LateUpdate");
 			GUI.BeginFrame();
 			foreach (MonoBehaviour mb in Live().ToList()) Call(mb, "OnGUI");

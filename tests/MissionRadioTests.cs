@@ -1,0 +1,87 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class MissionRadioTests : GameTest
+{
+	static AudioSource[] OneShots()
+	{
+		return Host.GameObjects.Where(g => g.name == "One shot audio").Select(g => g.GetComponent<AudioSource>()).ToArray();
+	}
+
+	[Fact]
+	public void OpeningMessagesShowOneByOneWithPortraitVoiceObjectiveAndLog()
+	{
+		var w = new MissionWorld();
+		MissionManager m = w.Mission;
+		m.MissionStartMsgCharacter = Characters.RORTAN;
+		m.MissionStartMsgs = new string[2];
+		m.MissionStartMsgTimes = new[] { 2, 1 };
+		var voice = new[] { new AudioClip { length = 2 }, new AudioClip { length = 1 } };
+		m.MissionStartMsgsAudio = voice;
+		w.Start(2);
+		m.MissionLogOBJ.text = "LOG";
+
+		// As the intro's end starts them.
+		m.StartCoroutine(m.MissionStartMS());
+		MissionWorld.Seconds(1.55f);
+		Assert.True(m.PlayingMSGS);
+		Assert.True(m.CMDHUDMsg.activeSelf);
+		Assert.Equal("25MISSION_START_0", w.HudMsg.text);
+		Assert.Equal("RORTAN", m.PortraitIMG.spriteName);
+		Assert.Equal("GENERAL RORTAN:", m.PortraitName.text);
+		Assert.Equal(2f, w.HudMsg.GetComponent<TweenWidth>().duration);
+		Assert.Equal("LOG\n\n[ffc800]GENERAL RORTAN:[-]25MISSION_START_0", m.MissionLogOBJ.text);
+		Assert.Matches(new Regex("^\n25CURRENT_OBJ:\n25MISSION_START_OBJ [0-9]+ FT$"), m.CurrentObjectivesOBJ.text);
+		AudioSource[] played = OneShots();
+		Assert.Contains(played, a => a.clip == MissionWorld.Chime);
+		Assert.Contains(played, a => a.clip == voice[0] && a.volume == 2f);
+
+		MissionWorld.Seconds(2);
+		Assert.False(m.CMDHUDMsg.activeSelf);
+		MissionWorld.Seconds(0.5f);
+		Assert.True(m.CMDHUDMsg.activeSelf);
+		Assert.Equal("25MISSION_START_1", w.HudMsg.text);
+		Assert.Contains(OneShots(), a => a.clip == voice[1]);
+		MissionWorld.Seconds(1);
+		Assert.False(m.CMDHUDMsg.activeSelf);
+		Assert.False(m.PlayingMSGS);
+		Assert.EndsWith("[ffc800]GENERAL RORTAN:[-]25MISSION_START_0\n\n[ffc800]GENERAL RORTAN:[-]25MISSION_START_1", m.MissionLogOBJ.text);
+		Assert.Empty(Application.loadHistory);
+		MissionWorld.NoErrors();
+	}
+
+	[Fact]
+	public void ANewSetWaitsForTheOneOnAirAndTheObjectiveGivesOnlyAShownNavsDistance()
+	{
+		var w = new MissionWorld();
+		MissionManager m = w.Mission;
+		m.MissionStartMsgTimes = new[] { 2 };
+		m.Squad1Size = 0;
+		m.Squadron1MsgsCharacter = Characters.SELINA;
+		m.Squadron1MsgTimes = new[] { 1 };
+		w.Start(2);
+		m.StartCoroutine(m.MissionStartMS());
+		MissionWorld.Seconds(1.6f);
+		m.StartCoroutine(m.ActivateSquadron1());
+		Assert.True(m.Squadron1Active);
+		MissionWorld.Seconds(1);
+		Assert.Equal("25MISSION_START_0", w.HudMsg.text);
+		Assert.Equal("25MISSION_START_OBJ", m.CurrentObjective);
+		MissionWorld.Seconds(1.5f);
+		Assert.Equal("25SQUADRON1_MSG0", w.HudMsg.text);
+		Assert.Equal("SELINA:", m.PortraitName.text);
+		Assert.StartsWith("\n25CURRENT_OBJ:\n25SQUADRON1_OBJ ", m.CurrentObjectivesOBJ.text);
+
+		// A hidden nav point gives no distance; nor does a route with no nav flagged.
+		m.NavPoint1.SetActive(false);
+		m.UpdateCurrentOBJ();
+		Assert.Equal("\n25CURRENT_OBJ:\n25SQUADRON1_OBJ", m.CurrentObjectivesOBJ.text);
+		m.NavPoint1.SetActive(true);
+		m.NavPoint1Active = false;
+		m.UpdateCurrentOBJ();
+		Assert.Equal("\n25CURRENT_OBJ:\n25SQUADRON1_OBJ", m.CurrentObjectivesOBJ.text);
+		MissionWorld.NoErrors();
+	}
+}
