@@ -16,6 +16,7 @@ public abstract class GameTest : IDisposable
 		PlayerPrefs.DeleteAll();
 		Host.Reset();
 		Language.SwitchLanguage(LanguageCode.EN);
+		UnityEngine.Random.seed = 1;
 	}
 
 	public void Dispose()
