@@ -346,21 +346,23 @@ public class EnemyStructureManager : MonoBehaviour {
 			ApplyForce();
 		}
 
+		// The mission events run on the mission manager: this object is switched off when the
+		// explosion ends, which would stop them at their first wait.
 		if(ActivateSquadron) {
 			if(WhichSquadron == 1) {
-				StartCoroutine(MissionManagerCMD.ActivateSquadron1());
+				MissionManagerCMD.StartCoroutine(MissionManagerCMD.ActivateSquadron1());
 			}
 			else {
 				if(WhichSquadron == 2) {
-					StartCoroutine(MissionManagerCMD.ActivateSquadron2());
+					MissionManagerCMD.StartCoroutine(MissionManagerCMD.ActivateSquadron2());
 				}
 				else {
 					if(WhichSquadron == 3) {
-						StartCoroutine(MissionManagerCMD.ActivateSquadron3());
+						MissionManagerCMD.StartCoroutine(MissionManagerCMD.ActivateSquadron3());
 					}
 					else {
 						if(WhichSquadron == 4) {
-							StartCoroutine(MissionManagerCMD.ActivateSquadron4());
+							MissionManagerCMD.StartCoroutine(MissionManagerCMD.ActivateSquadron4());
 						}
 					}
 				}
@@ -380,19 +382,19 @@ public class EnemyStructureManager : MonoBehaviour {
 
 		if(ActivateStructure) {
 			if(WhichStructure == 1) {
-				StartCoroutine(MissionManagerCMD.ActivateStructure1());
+				MissionManagerCMD.StartCoroutine(MissionManagerCMD.ActivateStructure1());
 			}
 			else {
 				if(WhichStructure == 2) {
-					StartCoroutine(MissionManagerCMD.ActivateStructure2());
+					MissionManagerCMD.StartCoroutine(MissionManagerCMD.ActivateStructure2());
 				}
 				else {
 					if(WhichStructure == 3) {
-						StartCoroutine(MissionManagerCMD.ActivateStructure3());
+						MissionManagerCMD.StartCoroutine(MissionManagerCMD.ActivateStructure3());
 					}
 					else {
 						if(WhichStructure == 4) {
-							StartCoroutine(MissionManagerCMD.ActivateStructure4());
+							MissionManagerCMD.StartCoroutine(MissionManagerCMD.ActivateStructure4());
 						}
 					}
 				}
@@ -421,7 +423,7 @@ public class EnemyStructureManager : MonoBehaviour {
 		}
 
 		if(IsSecondaryObjective) {
-			StartCoroutine(MissionManagerCMD.SecondaryObjectiveComplete());
+			MissionManagerCMD.StartCoroutine(MissionManagerCMD.SecondaryObjectiveComplete());
 		}
 
 		// Master structures were never counted in ActiveEnemyUnits (see HUDIndicatorOn), so only

@@ -536,8 +536,10 @@ public partial class MissionManager : MonoBehaviour
 				yield return null;
 		
 			// Voice Message
+			MMsgSound = null;
 			Portrait = string.Empty + Structure1MsgsCharacter;
 			Msgs = Structure1Msgs;
+			MMsgSound = Structure1MsgsAudio;
 			CurrentObjective = Structure1Objective;
 			MsgTimes = Structure1MsgTimes;
 			if (!PlayingMSGS)

@@ -213,6 +213,7 @@ public partial class MissionManager : MonoBehaviour {
 	
 	public Characters Structure1MsgsCharacter;
 	public string[] Structure1Msgs = new string[]{""};
+	public AudioClip[] Structure1MsgsAudio;
 	public string Structure1Objective;
 	public int[] Structure1MsgTimes;
 

@@ -44,7 +44,7 @@ public class NavPoint2Script : MonoBehaviour
             // Untagging first stops other scripts that search by tag from finding this waypoint
             // once it has been reached.
             tag = "Untagged";
-            StartCoroutine(MissionManager.ActivateSquadron2());
+            MissionManager.StartCoroutine(MissionManager.ActivateSquadron2());
             Destroy(IndicatorClone);
             // Moving the waypoint 10000 to 20000 units along x, and to y and z of zero, keeps it
             // away from the player before it is deactivated.

@@ -134,8 +134,9 @@ public class NavPointScript : MonoBehaviour
         }
         if (StructureToActivate == 1)
         {
-            // Structure 1 is started without waiting, unlike structures 2 to 6.
-            StartCoroutine(MissionManager.ActivateStructure1());
+            // Structure 1 is started without waiting, unlike structures 2 to 6, so it runs on the
+            // mission manager and outlives this object's deactivation below.
+            MissionManager.StartCoroutine(MissionManager.ActivateStructure1());
         }
         else if (StructureToActivate == 2)
         {

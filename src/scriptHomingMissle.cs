@@ -87,7 +87,8 @@ public class scriptHomingMissle : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Tells the player script a missile is available again.
+	/// Tells the player script a missile is available again, and releases its lock so that the
+	/// next press scans and locks anew.
 	/// </summary>
 	public virtual void MissileDone () {
 		if (Playerscript == null) {
@@ -95,8 +96,11 @@ public class scriptHomingMissle : MonoBehaviour {
 			if (PlayerObject != null)
 				Playerscript = (scriptXwingOpen) PlayerObject.GetComponent(typeof(scriptXwingOpen));
 		}
-		if (Playerscript != null)
+		if (Playerscript != null) {
 			Playerscript.MissileAvailable();
+			Playerscript.CancelInvoke("TargetLocked");
+			Playerscript.CancelMissileLock();
+		}
 	}
 
 	public virtual AudioSource PlayClipAt (Transform clip, Vector3 pos) {

@@ -104,6 +104,7 @@ public class scriptPauseOptions : MonoBehaviour
 		
 		// In attract mode the listener volume is left alone.
 		if (AttractMode == false) AudioListener.volume = hSliderValue3;		
+		if (MissionCMD.Tutorial == true) TutorialCMD = (Tutorial) GameObject.Find ("Tutorial").GetComponent(typeof(Tutorial));
 		// AccelerControls takes priority over GamePadControls when both are set. Stick is
 		// recomputed from the chosen scheme.
 		if (AccelerControls == true)
@@ -195,10 +196,6 @@ public class scriptPauseOptions : MonoBehaviour
 			EasyT.startsActive = false;
 			MediumT.startsActive = false;
 		}
-		
-		// TutorialCMD is only looked up at the end of Start, so the tutorial branches above can
-		// see a null reference.
-		if (MissionCMD.Tutorial == true) TutorialCMD = (Tutorial) GameObject.Find ("Tutorial").GetComponent(typeof(Tutorial));
 	}
 	
 	public virtual void Update ()
@@ -224,6 +221,7 @@ public class scriptPauseOptions : MonoBehaviour
 			Time.timeScale = 1;
 			AudioListener.pause = false;
 			pause = false;
+			OBJButtonTouch.Paused = false;
 			PausePanel.SetActive (false);
 			IndicatorPanel.SetActive (true);
 		}
@@ -239,6 +237,7 @@ public class scriptPauseOptions : MonoBehaviour
 			Time.timeScale = 1;
 			AudioListener.pause = false;
 			pause = false;
+			OBJButtonTouch.Paused = false;
 		}	
 	}	
 	
@@ -414,6 +413,7 @@ public class scriptPauseOptions : MonoBehaviour
 		Time.timeScale = 1;
 		AudioListener.pause = false;
 		pause = false;
+		OBJButtonTouch.Paused = false;
 	}
 	
 	public virtual void Restart ()
@@ -422,6 +422,7 @@ public class scriptPauseOptions : MonoBehaviour
 		Time.timeScale = 1;
 		AudioListener.pause = false;
 		pause = false;
+		OBJButtonTouch.Paused = false;
 	}
 	
 	public virtual void SoundFXSwitch ()

@@ -1639,8 +1639,7 @@ public class scriptTiefighter : MonoBehaviour
 
     /// <summary>
     /// Spawns the tumbling wreck from the Enemy pool at the fighter's pose and hands it the current
-    /// Speed. It counts the kill with the manager and plays NiceShot when a wingman hunter made the
-    /// kill.
+    /// Speed. It plays NiceShot when a wingman hunter made the kill.
     /// </summary>
     public virtual void SpawnRagdoll()
     {
@@ -1651,7 +1650,6 @@ public class scriptTiefighter : MonoBehaviour
             OutOfControlEnemy ragdollCMD = null;
             ragdollCMD = (OutOfControlEnemy) ragdoll.gameObject.GetComponent(typeof(OutOfControlEnemy));
             ragdollCMD.Speed = Speed;
-            manager.ImpFighterKilled();
             if (WingManHunter && NiceShot) PlayClipAt(NiceShot, TFTransform.position);
         }
     }

@@ -171,6 +171,29 @@ public class CombatWavesTests : GameTest
 	}
 
 	[Fact]
+	public void AKillThatLeavesAWreckCountsOnceTowardTheLevelsGoal()
+	{
+		Host.Reset("AlphaSquadronLevel5");
+		scriptRebelTransport.WeWon = false;
+		var w = new CombatWorld();
+		scriptTiefighter.DamageRate = 250;
+		GameObject won = CombatWorld.Obj("Level5MissionSuccessMsg", null, null, false);
+		w.Manager.Level5MissionSuccessMsg = won;
+		var wreck = CombatWorld.Prefab("TieWreck").AddComponent<OutOfControlEnemy>();
+		wreck.ExplodedTieF = CombatWorld.Prefab("TieBoom").transform;
+		wreck.OutOfControlSound = w.Sound.transform;
+		// An EB2 always leaves a wreck; level 5 is won at the twelfth fighter down, not the sixth.
+		for (int i = 0; i < 12; i++)
+		{
+			Assert.False(won.activeSelf || scriptRebelTransport.WeWon);
+			Shoot(Launch(w, t => { t.Warbird = false; t.EB2 = true; t.ExplodedTieF = wreck.transform; }), 1);
+		}
+		Assert.Equal(12, SceneManager.ties);
+		Assert.True(won.activeSelf && scriptRebelTransport.WeWon);
+		Assert.Equal("", CombatWorld.Errors());
+	}
+
+	[Fact]
 	public void SeekSteerTurnsTowardItsWaypointAndMovesOnInsideTheRadius()
 	{
 		var a = CombatWorld.Obj("A").transform; a.position = new Vector3(100, 0, 0);

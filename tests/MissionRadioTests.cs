@@ -84,4 +84,79 @@ public class MissionRadioTests : GameTest
 		Assert.Equal("\n25CURRENT_OBJ:\n25SQUADRON1_OBJ", m.CurrentObjectivesOBJ.text);
 		MissionWorld.NoErrors();
 	}
+
+	[Fact]
+	public void AStructureSetAfterAVoicedSetPlaysWithoutTheOldVoice()
+	{
+		var w = new MissionWorld();
+		MissionManager m = w.Mission;
+		var voice = new AudioClip { length = 1 };
+		m.MissionStartMsgs = new string[1];
+		m.MissionStartMsgTimes = new[] { 1 };
+		m.MissionStartMsgsAudio = new[] { voice };
+		m.Structure1Msgs = new string[2];
+		m.Structure1MsgTimes = new[] { 1, 1 };
+		w.Start(2);
+		m.StartCoroutine(m.MissionStartMS());
+		MissionWorld.Seconds(1.6f);
+		Assert.Contains(OneShots(), a => a.clip == voice);
+		MissionWorld.Seconds(2);
+
+		// Group 1 has no clips in this scene: its two lines play with the chime alone.
+		m.StartCoroutine(m.ActivateStructure1());
+		MissionWorld.Seconds(0.6f);
+		Assert.Equal("25STRUCTURE1_MSG0", w.HudMsg.text);
+		Assert.Contains(OneShots(), a => a.clip == MissionWorld.Chime);
+		Assert.DoesNotContain(OneShots(), a => a.clip == voice);
+		MissionWorld.Seconds(1.5f);
+		Assert.Equal("25STRUCTURE1_MSG1", w.HudMsg.text);
+		MissionWorld.Seconds(1);
+		Assert.False(m.PlayingMSGS);
+		MissionWorld.NoErrors();
+	}
+
+	[Fact]
+	public void EventsFromAFallenStructureOrAPassedNavWaitOutALongMessage()
+	{
+		var w = new MissionWorld();
+		MissionManager m = w.Mission;
+		m.MissionStartMsgTimes = new[] { 12 };
+		m.Structure1MsgTimes = m.Structure2MsgTimes = m.Squadron2MsgTimes = m.Squadron3MsgTimes = new[] { 1 };
+		m.Squad2Size = m.Squad3Size = 0;
+		w.Nav1.StructureToActivate = 1;
+		GameObject nav2 = MissionWorld.Obj("Nav2", null, null, false);
+		nav2.transform.position = new Vector3(-3000, 300, 0);
+		nav2.AddComponent<SphereCollider>().isTrigger = true;
+		nav2.AddComponent<NavPoint2Script>().MyIndicator = w.NavIndicator;
+		nav2.GetComponent<NavPoint2Script>().MissionManager = m;
+		GameObject nav3 = MissionWorld.Obj("Nav3");
+		nav3.transform.position = new Vector3(3000, 300, 0);
+		nav3.AddComponent<SphereCollider>().isTrigger = true;
+		nav3.AddComponent<NavPoint3Script>().MissionManager = m;
+		w.Start(2);
+		nav2.SetActive(true);
+		var depot = w.Structure<EnemyStructureManager>("Depot", new Vector3(0, 260, 600), s =>
+		{
+			s.IsTarget = s.ActivateStructure = true;
+			s.WhichStructure = 2;
+			s.Life = 0.5f;
+		});
+		m.StartCoroutine(m.MissionStartMS());
+		MissionWorld.Seconds(1.6f);
+
+		// While the radio is on air, the depot falls and the ship passes navs 1 to 3; all switch off.
+		MissionWorld.Hit(depot, "Bomb", true);
+		foreach (GameObject nav in new[] { m.NavPoint1, nav2, nav3 })
+		{
+			w.Player.transform.position = nav.transform.position;
+			Host.Run(5);
+		}
+		MissionWorld.Seconds(7);
+		Assert.False(depot.gameObject.activeSelf || m.NavPoint1.activeSelf || nav2.activeSelf || nav3.activeSelf);
+		Assert.True(m.PlayingMSGS);
+		MissionWorld.Seconds(12);
+		foreach (string line in new[] { "25STRUCTURE2_MSG0", "25STRUCTURE1_MSG0", "25SQUADRON2_MSG0", "25SQUADRON3_MSG0" })
+			Assert.Contains(line, m.MissionLogOBJ.text);
+		MissionWorld.NoErrors();
+	}
 }

@@ -114,4 +114,24 @@ public class PlayerPanelTests : GameTest
 		Time.timeScale = 1;
 		PlayerKit.NoErrors();
 	}
+
+	[Fact]
+	public void ThePauseButtonPausesAgainAfterEachWayTheOptionsResume()
+	{
+		Build();
+		var options = panel.PauseOBJ.GetComponent<scriptPauseOptions>();
+		OBJButtonTouch.Paused = scriptPauseOptions.pause = false;
+		System.Action[] resumes = { options.PauseGame, options.UnPauseGame, options.Restart, options.ReturnMenu };
+		foreach (System.Action resume in resumes)
+		{
+			panel.SendMessage("Pause");
+			Assert.Equal(0f, Time.timeScale);
+			resume();
+			Assert.Equal(1f, Time.timeScale);
+		}
+		panel.SendMessage("Pause");
+		Assert.Equal(0f, Time.timeScale);
+		options.UnPauseGame();
+		PlayerKit.NoErrors();
+	}
 }

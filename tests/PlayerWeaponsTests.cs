@@ -114,6 +114,30 @@ public class PlayerWeaponsTests : GameTest
 	}
 
 	[Fact]
+	public void ASecondMissileLocksAnewOnATargetThatSurvivedTheFirst()
+	{
+		Arm();
+		GameObject raider = Enemy("Raider", new Vector3(0, 0, 60));
+		for (int shot = 1; shot <= 2; shot++)
+		{
+			// Back from the flight boundary, with the enemy ahead again.
+			ship.transform.position = new Vector3(0, 100, 0);
+			raider.transform.position = new Vector3(0, 100, 60);
+			kit.Hold(ship.MissileTouchPad);
+			Host.Run(4 * 60 + 40);
+			Assert.True(ship.Lock);
+			PlayerKit.Release();
+			Assert.True(ship.Missle1.gameObject.activeSelf);
+			Assert.Equal(10 - shot, ship.MissileCount);
+			Host.Run(120);
+			Assert.False(ship.Missle1.gameObject.activeSelf);
+			Assert.True(raider.activeSelf);
+			Assert.False(ship.Lock);
+		}
+		PlayerKit.NoErrors();
+	}
+
+	[Fact]
 	public void LockDropsWhenTheEnemyLeavesTheConeAndReleasingThenFiresNothing()
 	{
 		Arm();

@@ -259,6 +259,19 @@ public class ScreensOptionsTests : GameTest, IDisposable
 	}
 
 	[Fact]
+	public void ATutorialStartedOnTheGamepadHidesTheTouchControlsAndTakesSchemeChanges()
+	{
+		scriptPauseOptions.GamePadControls = true;
+		Build(tutorial: true, speedControl: false);
+		Host.Run(1);
+		Assert.False(o.AccelerObject.activeSelf || o.Weapons.activeSelf || o.hSlider.activeSelf);
+		Assert.True(o.hSlider2.activeSelf && o.SpeedCTRL.activeSelf);
+		o.AcceloControl();
+		Assert.True(o.AccelerObject.activeSelf && o.SpeedCTRL.activeSelf);
+		Assert.DoesNotContain(Debug.Lines, l => l.Contains("scriptPauseOptions"));
+	}
+
+	[Fact]
 	public void SwitchesForSoundInvertAutoLevelAimAssistAndCalibration()
 	{
 		Build();
