@@ -221,10 +221,14 @@ public class SmallGameTunnelTests : GameTest
 		GameObject coin = Trigger("Coin", "Untagged", "Coin");
 		coin.AddComponent<Animation>();
 		Transform item = coin.transform.Find("Coin");
+		item.gameObject.AddComponent<MeshRenderer>();
 		item.gameObject.AddComponent<ControllerAnimationVisibility>();
+		// Behind the camera it is out of view and can't be touched; in view on the aircraft, it is taken.
+		coin.transform.position = cam.transform.position - cam.transform.forward * 5;
 		Host.Run(2);
-		Assert.True(coin);		// unseen, it can't be touched
-		item.SendMessage("OnBecameVisible");
+		Assert.True(coin);
+		Assert.False(item.collider.enabled || coin.animation.enabled);
+		coin.transform.position = plane.position;
 		Host.Run(2);
 		Assert.False(coin);
 		Trigger("Shield", "BonusShield", "Untagged");
@@ -356,8 +360,10 @@ public class SmallGameTunnelTests : GameTest
 		Assert.Null(level2.GetComponent<GateAnimation>());
 		Assert.Null(level3.GetComponent<Animation>());
 
-		near.SendMessage("OnBecameVisible");
+		// The camera on the aircraft sees the gate ahead; it plays once the aircraft is within its distance.
+		new GameObject("Camera").AddComponent<Camera>().transform.parent = ControllerXCode.currentAircraftTransform;
 		Host.Run(1);
+		Assert.True(anim.enabled);
 		Assert.False(near.animation.isPlaying);
 		ControllerXCode.currentAircraftTransform.position = new Vector3(0, 0, 35);
 		Host.Run(1);
@@ -369,6 +375,7 @@ public class SmallGameTunnelTests : GameTest
 		var gate = new GameObject(name) { tag = "Gate" };
 		gate.transform.parent = new GameObject(sector).transform;
 		gate.transform.position = new Vector3(0, 0, 50);
+		gate.AddComponent<MeshRenderer>();
 		return gate;
 	}
 

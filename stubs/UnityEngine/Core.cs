@@ -532,6 +532,7 @@ namespace UnityEngine
 				|| (r.waitingFor is Coroutine && ((Coroutine)r.waitingFor).done)));
 			RunStarts();
 			foreach (MonoBehaviour mb in Live().ToList()) Call(mb, "LateUpdate");
+			Media.Cull();
 			GUI.BeginFrame();
 			foreach (MonoBehaviour mb in Live().ToList()) Call(mb, "OnGUI");
 			GUI.EndFrame();

@@ -2,7 +2,8 @@
 // AudioClip, AudioSource, AudioListener, Animation, AnimationState, AnimationClip, ParticleSystem,
 // ParticleEmitter, Renderer, MeshRenderer, Material, Texture, Texture2D, RenderTexture, Light, Camera,
 // Mesh, MeshFilter, RenderSettings, QualitySettings and their enums. No sound and no picture: these
-// hold plain state (Play sets isPlaying, Emit counts particles); Camera projects with real math.
+// hold plain state (Play sets isPlaying, Emit counts particles); Camera projects with real math, and each
+// frame a renderer coming into or leaving every camera's view sends OnBecameVisible or OnBecameInvisible.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,6 +18,25 @@ namespace UnityEngine
 			AudioListener.pause = false;
 			RenderSettings.fog = false;
 			QualitySettings.level = 3;
+		}
+
+		/// <summary>
+		/// Each frame: an enabled renderer on an active object is seen while its position is in the
+		/// view of an enabled camera; when that changes, its object gets OnBecameVisible or
+		/// OnBecameInvisible. A renderer starts unseen.
+		/// </summary>
+		internal static void Cull()
+		{
+			var objects = new List<GameObject>(Host.GameObjects);
+			List<Camera> cameras = objects.FindAll(go => go.activeInHierarchy).ConvertAll(go => go.GetComponent(typeof(Camera)) as Camera).FindAll(c => c != null && c.enabled);
+			foreach (GameObject go in objects)
+				foreach (Renderer r in go.GetComponents(typeof(Renderer)))
+				{
+					bool seen = r.enabled && go.activeInHierarchy && cameras.Exists(c => c.Sees(r.transform.position));
+					if (seen == r.seen) continue;
+					r.seen = seen;
+					go.SendMessage(seen ? "OnBecameVisible" : "OnBecameInvisible", SendMessageOptions.DontRequireReceiver);
+				}
 		}
 	}
 
@@ -259,6 +279,7 @@ namespace UnityEngine
 	{
 		public bool enabled = true, castShadows = true, receiveShadows = true;
 		public Material sharedMaterial;
+		internal bool seen;
 
 		/// <summary>As in Unity, a read clones a material that isn't this renderer's own instance yet.</summary>
 		public Material material
@@ -423,6 +444,13 @@ namespace UnityEngine
 			Vector3 p = Quaternion.Inverse(transform.rotation) * (position - transform.position);
 			float h = HalfHeight(p.z);
 			return new Vector3(0.5f + 0.5f * p.x / (h * aspect), 0.5f + 0.5f * p.y / h, p.z);
+		}
+
+		/// <summary>In front of the camera, between its clip planes and inside the viewport.</summary>
+		internal bool Sees(Vector3 position)
+		{
+			Vector3 v = WorldToViewportPoint(position);
+			return v.z >= nearClipPlane && v.z <= farClipPlane && v.x >= 0f && v.x <= 1f && v.y >= 0f && v.y <= 1f;
 		}
 
 		public Vector3 ViewportToWorldPoint(Vector3 position)
