@@ -27,12 +27,11 @@ namespace UnityEngine
 		/// </summary>
 		internal static void Cull()
 		{
-			var objects = new List<GameObject>(Host.GameObjects);
-			List<Camera> cameras = objects.FindAll(go => go.activeInHierarchy).ConvertAll(go => go.GetComponent(typeof(Camera)) as Camera).FindAll(c => c != null && c.enabled);
-			foreach (GameObject go in objects)
+			Camera[] cameras = Array.FindAll((Camera[])Object.FindObjectsOfType(typeof(Camera)), c => c.enabled);
+			foreach (GameObject go in Host.GameObjects)
 				foreach (Renderer r in go.GetComponents(typeof(Renderer)))
 				{
-					bool seen = r.enabled && go.activeInHierarchy && cameras.Exists(c => c.Sees(r.transform.position));
+					bool seen = r.enabled && go.activeInHierarchy && Array.Exists(cameras, c => c.Sees(r.transform.position));
 					if (seen == r.seen) continue;
 					r.seen = seen;
 					go.SendMessage(seen ? "OnBecameVisible" : "OnBecameInvisible", SendMessageOptions.DontRequireReceiver);
