@@ -157,7 +157,7 @@ public class ControllerMapGeneration : MonoBehaviour
 							hasDeleted = false;
 						
 					}
-					else if(lastDeletedCoinIndex+1 < coinSetObjects.Length)
+					else if(lastDeletedCoinIndex+1 < coinSetObjects.Length && lastDeletedCoinIndex+1 <= lastGeneratedLocationIndex)
 					{
 						lastDeletedCoinIndex++;
 						hasDeleted = true;
@@ -174,7 +174,7 @@ public class ControllerMapGeneration : MonoBehaviour
 							Destroy(bonusObjects[lastDeletedBonusIndex+1].gameObject); 					
 							lastDeletedBonusIndex++;
 						}
-					}else if(lastDeletedBonusIndex+1 < bonusObjects.Length)
+					}else if(lastDeletedBonusIndex+1 < bonusObjects.Length && lastDeletedBonusIndex+1 <= lastGeneratedLocationIndex)
 					{
 						lastDeletedBonusIndex++;
 					}
