@@ -207,6 +207,8 @@ public class HangarManager : MonoBehaviour {
 			ShipInfoL.enabled = false;
 			ShipInfoL.key = "EC4_";
 			ShipInfoL.enabled = true;
+			ShuttleSpin.enabled = true;
+			CamMove.ViewShuttle();
 		}
 		ShipLabelScript.text = Craft[SelectedCraft].name;
 		Craft[SelectedCraft].SetActive(true);
