@@ -26,9 +26,11 @@ public class HoverTrain : MonoBehaviour {
 	public GameObject[] Boxcars;
 
 	private Transform TFTransform;
+	private int startWaitTime;
 
 	public virtual void Awake () {
 		TFTransform = transform;
+		startWaitTime = waitTime;
 	}
 
 	public virtual void Start () {
@@ -76,6 +78,7 @@ public class HoverTrain : MonoBehaviour {
 		waitTime -= 1;
 		if (waitTime == 0){
 			CancelInvoke("wait");
+			waitTime = startWaitTime;
 			InvokeRepeating ("SpeedUp",0,1);
 		}
 	}
