@@ -560,7 +560,7 @@ public partial class MissionManager : MonoBehaviour
 
 
      AudioListener CutSceneAL = (AudioListener) Cutscene1CMD.CSCam.GetComponent(typeof(AudioListener));
-     AudioListener.volume = scriptPauseOptions.hSliderValue3;
+     AudioListener.volume = (scriptPauseOptions.FXMuted == isTrue) ? 0 : scriptPauseOptions.hSliderValue3;
 
         // In demo mode the listener is unpaused and the music fades from 0 to the slider volume
         // over 2 seconds, unless music is muted.
