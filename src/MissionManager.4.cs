@@ -408,6 +408,10 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 	{
 		LanguageUP();
 		yield return new UnityEngine.WaitForSeconds(1);
+		while (PlayingMSGS)
+		{
+			yield return null;
+		}
 		MMsgSound = null;
 		Portrait = RuntimeServices.op_Addition(string.Empty, MissionStartMsgCharacter);
 		Msgs = MissionStartMsgs;

@@ -82,6 +82,17 @@ public class MissionRadioTests : GameTest
 		m.NavPoint1Active = false;
 		m.UpdateCurrentOBJ();
 		Assert.Equal("\n25CURRENT_OBJ:\n25SQUADRON1_OBJ", m.CurrentObjectivesOBJ.text);
+
+		// The opening set waits too, and takes over the shared lines only once a longer set ends.
+		m.Squad2Size = 0;
+		m.Squadron2Msgs = new string[3];
+		m.Squadron2MsgTimes = new[] { 1, 1, 1 };
+		m.LanguageUP();
+		m.StartCoroutine(m.ActivateSquadron2());
+		MissionWorld.Seconds(1);
+		m.StartCoroutine(m.MissionStartMS());
+		MissionWorld.Seconds(6);
+		Assert.EndsWith("25SQUADRON2_MSG2\n\n[ffc800]ARIES:[-]25MISSION_START_0", m.MissionLogOBJ.text);
 		MissionWorld.NoErrors();
 	}
 
