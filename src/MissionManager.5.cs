@@ -118,7 +118,7 @@ public partial class MissionManager : MonoBehaviour {
 	public virtual void turnCam() {
 		float x;
 		Quaternion rotation = MainCam.transform.rotation;
-		rotation.x = x = 90;
+		rotation = Quaternion.Euler(x = 90, rotation.eulerAngles.y, rotation.eulerAngles.z);
 		MainCam.transform.rotation = rotation;
 	}
 
