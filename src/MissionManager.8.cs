@@ -200,9 +200,11 @@ public partial class MissionManager : MonoBehaviour
 				{
 					return YieldDefault(2);
 				}
-				// This briefing sets no audio, so MMsgSound keeps whatever value it already had.
+				// Clears the clip first, as the other groups do, then sets this group's own clip.
+				self.MMsgSound = null;
 				self.Portrait=Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, self.Structure1MsgsCharacter);
 				self.Msgs=self.Structure1Msgs;
+				self.MMsgSound=self.Structure1MsgsAudio;
 				self.CurrentObjective=self.Structure1Objective;
 				self.MsgTimes=self.Structure1MsgTimes;
 				if (!(self.PlayingMSGS))
