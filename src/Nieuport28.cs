@@ -198,7 +198,7 @@ public class Nieuport28 : MonoBehaviour {
 			propellerOn1.renderer.enabled = true;
 			rigidbody.mass = 0.5f;
 			wheelR.Rotate(wheelRight.rpm *0.3f, 0, 0);
-			wheelL.Rotate(wheelRight.rpm *0.3f, 0, 0);	
+			wheelL.Rotate(wheelLeft.rpm *0.3f, 0, 0);	
 			normalizedSpeed += 0.005f;
 			if(normalizedSpeed >2) normalizedSpeed = 2;
 	} 
