@@ -131,6 +131,7 @@ public class OBJButtonTouch : MonoBehaviour
             SpeedButtonShadow.spriteName = "HUDSpeedHighT";
             SpeedButton2Shadow.spriteName = "HUDSpeedHighT";
             ((UIWidget)(((UISprite)(((Component)(PlayerCMD.HighSpeedTouchPad)).gameObject.GetComponent(typeof(UISprite)))))).color = PlayerCMD.ButtonActive;
+            ((UIWidget)(((UISprite)(((Component)(PlayerCMD.LowSpeedTouchPad)).gameObject.GetComponent(typeof(UISprite)))))).color = PlayerCMD.ButtonInActive;
             // Exactly one of the three speed flags is true after any of the speed handlers runs.
             HighSpeed = true;
             MediumSpeed = false;
@@ -166,6 +167,7 @@ public class OBJButtonTouch : MonoBehaviour
             SpeedButtonShadow.spriteName = "HUDSpeedLowT";
             SpeedButton2Shadow.spriteName = "HUDSpeedLowT";
             ((UIWidget)(((UISprite)(((Component)(PlayerCMD.LowSpeedTouchPad)).gameObject.GetComponent(typeof(UISprite)))))).color = PlayerCMD.ButtonActive;
+            ((UIWidget)(((UISprite)(((Component)(PlayerCMD.HighSpeedTouchPad)).gameObject.GetComponent(typeof(UISprite)))))).color = PlayerCMD.ButtonInActive;
             HighSpeed = false;
             MediumSpeed = false;
             LowSpeed = true;
