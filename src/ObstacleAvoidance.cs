@@ -32,10 +32,10 @@ public class ObstacleAvoidance : MonoBehaviour
             }
         }
         // left
-        Vector3 left = transform.position + new Vector3(-0.125f, 0, 0);
-        // Probes are offset along world X, not the local right axis, so they do not turn with the
+        Vector3 left = transform.position - (transform.right * 0.125f);
+        // Probes are offset along the local right axis, so they turn with the
         // craft.
-        Vector3 right = transform.position + new Vector3(0.125f, 0, 0);
+        Vector3 right = transform.position + (transform.right * 0.125f);
         if (Physics.Raycast(left, transform.forward, out hit, 1))
         {
             if ((hit.transform != transform))
