@@ -28,12 +28,11 @@ public class RadarDirectionArrow : MonoBehaviour
 
     public new virtual void Update()
     {
-        // Both branches aim at the point mirrored through the pivot, so the pivot faces away from
-        // the target.
+        // Both branches aim the pivot at the target.
         if (!(tracking.position.y <= pivot.position.y))
-            pivot.LookAt(2 * pivot.position - tracking.position);
+            pivot.LookAt(tracking);
         else
-            pivot.LookAt(2 * pivot.position - tracking.position);
+            pivot.LookAt(tracking);
         {
             // Clearing x and z quaternion parts keeps the turn mostly about the vertical axis; the
             // quaternion is not renormalized.
