@@ -145,7 +145,7 @@ public class Results : MonoBehaviour
 			Promotion.SetActive(true);
 			AudioSource.PlayClipAtPoint(RankUpSound, transform.position);
 		}
-		else if ((PlayerPrefs.GetInt("HIGHSCORE") >= 2000000) && (PlayerPrefs.GetString("Rank") != PlayerRanks[9]))
+		else if ((PlayerPrefs.GetInt("HIGHSCORE") >= 2000000) && (PlayerPrefs.GetString("Rank") == PlayerRanks[8]))
 		{
 			PlayerPrefs.SetString("Rank", PlayerRanks[9]);
 			Rank.text = PlayerPrefs.GetString("Rank") + "!";
