@@ -702,14 +702,14 @@ public class SceneManager : MonoBehaviour
 				DestroyPowerGensMsg2.SetActiveRecursively(true);
 			}
 		}
-		// Fighters only increases, and these checks use >=, so every kill past the threshold shows
-		// the message again and calls the win method again, adding another 50000.
-		if (Application.loadedLevelName == "AlphaSquadronLevel1" && Fighters >= 32)
+		// Fighters only increases; the level 1 and 5 checks match only the kill that reaches the
+		// threshold, so the message and the win method run once.
+		if (Application.loadedLevelName == "AlphaSquadronLevel1" && Fighters == 32)
 		{
 			Level1MissionSuccessMsg.SetActiveRecursively(true);
 			Level1Win();
 		}
-		if (Application.loadedLevelName == "AlphaSquadronLevel5" && Fighters >= 12)
+		if (Application.loadedLevelName == "AlphaSquadronLevel5" && Fighters == 12)
 		{
 			scriptRebelTransport.WeWon = true;
 			Level5MissionSuccessMsg.SetActiveRecursively(true);
@@ -994,8 +994,8 @@ public class SceneManager : MonoBehaviour
 	{
 		AddScore();
 		ImpTrans--;
-		// Only the transport path calls Level2Win. If a shuttle is the last kill, the message
-		// shows but no win is saved.
+		// Whichever of the transports or shuttles is killed last calls Level2Win and shows the
+		// message.
 		if (Application.loadedLevelName == "AlphaSquadronLevel2" && ImpTrans <= 0 && ImpShuttle <= 0)
 		{
 			Level2Win();
@@ -1008,7 +1008,10 @@ public class SceneManager : MonoBehaviour
 		AddScore();
 		ImpShuttle--;
 		if (Application.loadedLevelName == "AlphaSquadronLevel2" && ImpTrans <= 0 && ImpShuttle <= 0)
+		{
+			Level2Win();
 			Level2MissionSuccessMsg.SetActiveRecursively(true);
+		}
 	}
 	
 	/// <summary>

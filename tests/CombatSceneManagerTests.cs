@@ -155,8 +155,12 @@ public class CombatSceneManagerTests : GameTest
 		Assert.Equal(50000, SceneManager.score);
 		Assert.Equal(1, PlayerPrefs.GetInt("Continue"));
 		Assert.Equal(50000, PlayerPrefs.GetInt("HIGHSCORE"));
+		// A kill past the goal wins no second time.
+		sm.ImpFighterKilled();
+		Assert.Equal(50000, SceneManager.score);
+		Assert.Equal(50000, PlayerPrefs.GetInt("HIGHSCORE"));
 
-		// Level 2 is won by the last transport; the shuttles only count.
+		// Level 2 is won by whichever of the transports and shuttles falls last.
 		Application.loadedLevelName = "AlphaSquadronLevel2";
 		SceneManager.score = 0;
 		SceneManager.ImpTrans = 1; SceneManager.ImpShuttle = 1;
@@ -168,6 +172,11 @@ public class CombatSceneManagerTests : GameTest
 		Assert.Equal(50200, SceneManager.score);
 		Assert.Equal(2, PlayerPrefs.GetInt("Continue"));
 		Assert.Equal(100200, PlayerPrefs.GetInt("HIGHSCORE"));
+		PlayerPrefs.SetInt("Continue", 1);
+		SceneManager.ImpTrans = 1; SceneManager.ImpShuttle = 1;
+		sm.ImpTransKilled();
+		sm.ImpShuttleKilled();
+		Assert.Equal(2, PlayerPrefs.GetInt("Continue"));
 
 		sm.MissionSuccessfulMsg = msg1;
 		sm.Level7Win();
