@@ -44,13 +44,12 @@ public class ScriptLaserCollision : MonoBehaviour
 		int i = 0;
 		while (i < numCollisionEvents)
 		{
-			if (!other.rigidbody.CompareTag("Dead"))
+			if (other.rigidbody == null || !other.rigidbody.CompareTag("Dead"))
 			{
 				Vector3 pos = collisionEvents[i].intersection;
 				DirtParticlesX.position = pos;
-				// The rotation maps world up onto the hit position taken as a vector from the
-				// world origin, not onto a surface normal.
-				DirtParticlesX.rotation = Quaternion.FromToRotation(Vector3.up, pos);
+				// The rotation maps world up onto the surface normal at the hit point.
+				DirtParticlesX.rotation = Quaternion.FromToRotation(Vector3.up, collisionEvents[i].normal);
 
 				if (Explosion == null)
 					DirtParticles.Emit(5);
@@ -71,9 +70,9 @@ public class ScriptLaserCollision : MonoBehaviour
 		aSource.pitch = UnityEngine.Random.Range(0.5f, 1.5f);
 
 		aSource.Play();
-		// The sound object goes back to the pool after the clip's length, so the source can be
-		// reused once playback ends.
-		PoolManager.Pools["Audio"].Despawn(tempGO, aSource.clip.length);
+		// The sound object goes back to the pool after the clip's length scaled by its pitch, so the
+		// source can be reused once playback ends.
+		PoolManager.Pools["Audio"].Despawn(tempGO, aSource.clip.length / aSource.pitch);
 		return aSource;
 	}
 
