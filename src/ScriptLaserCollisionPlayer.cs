@@ -32,11 +32,11 @@ public class ScriptLaserCollisionPlayer : MonoBehaviour
 		int i = 0;
 		while (i < numCollisionEvents)
 		{
-			if (other.rigidbody.tag != "Player")
+			if (other.rigidbody == null || other.rigidbody.tag != "Player")
 			{
 				Vector3 pos = collisionEvents[i].intersection;
 				DirtParticles.transform.position = pos;
-				DirtParticles.transform.rotation = Quaternion.FromToRotation(Vector3.up, pos);
+				DirtParticles.transform.rotation = Quaternion.FromToRotation(Vector3.up, collisionEvents[i].normal);
 
 				DirtParticles.Emit(1);
 
