@@ -11,6 +11,7 @@ public class SimpleBullet : MonoBehaviour
     public float lifeTime;
     public float dist;
     private float spawnTime;
+    private float remaining;
     private Transform tr;
 
     public SimpleBullet()
@@ -26,15 +27,16 @@ public class SimpleBullet : MonoBehaviour
         // lifetime.
         tr = transform;
         spawnTime = Time.time;
+        remaining = dist;
     }
 		
     public virtual void Update()
     {
         tr.position = tr.position + tr.forward * speed * Time.deltaTime;
-        dist -= speed * Time.deltaTime;
+        remaining -= speed * Time.deltaTime;
         // With the defaults (speed 10, lifeTime 0.5) the time limit ends the bullet after about 5
         // units, long before dist runs out.
-        if (!(Time.time > spawnTime + lifeTime || !(dist >= 0))) return;
+        if (!(Time.time > spawnTime + lifeTime || !(remaining >= 0))) return;
             Spawner.Destroy(gameObject);
     }
 
