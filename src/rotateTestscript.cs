@@ -19,9 +19,9 @@ public class rotateTestscript : MonoBehaviour
 
     public virtual void Update()
     {
-        // Starts a new rotation on every frame that E is held, without checking rotating, unlike
+        // Starts a new rotation while E is held, once the previous one has finished, like
         // OnMouseDown.
-        if (Input.GetKey("e"))
+        if (Input.GetKey("e") && rotating == false)
         {
             StartCoroutine(rotatePipe());
         }
