@@ -57,10 +57,10 @@ public class scriptBarrelTest : MonoBehaviour {
 		// about a third of the remaining turn.
 		transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * smooth);
 		degrees = transform.rotation.eulerAngles.z;
-		if(transform.rotation.eulerAngles.z == 1.001791e-05f){
+		if(scriptXwingOpen.RollL && currentRotZ >= endRotZ){
 			scriptXwingOpen.RollL = false;
 		}
-		if(transform.rotation.eulerAngles.z == -1.001791e-05f){
+		if(scriptXwingOpen.RollR && currentRotZ >= endRotZ){
 			scriptXwingOpen.RollR = false;
 		}
 	}
