@@ -29,10 +29,12 @@ public class scriptCShuttle : MonoBehaviour {
 	public int waitTime = 120;
 	public int Life = 300;
 	private Transform TFTransform;
+	private int startWaitTime;
 	public bool Landed;
 	
 	public virtual void Awake () {
 		TFTransform = transform;
+		startWaitTime = waitTime;
 	}
 	
 	public virtual void Start () {
@@ -67,14 +69,16 @@ public class scriptCShuttle : MonoBehaviour {
 				exploding = true;
 				if (ExplodedShuttle) {
 					Instantiate(ExplodedShuttle, TFTransform.position, TFTransform.rotation);
-					// sm is only filled when the first check ran, so it is fetched here if still
-					// null.
-					if (sm == null) {
-						sm = (SceneManager) managerObject.GetComponent(typeof(SceneManager));
-					}
-					sm.RebelShuttleKilled();
-					ShuttleDestroyed();
 				}
+				// sm is only filled when the first check ran, so it is fetched here if still
+				// null.
+				if (sm == null) {
+					sm = (SceneManager) managerObject.GetComponent(typeof(SceneManager));
+				}
+				if (Respawn) {
+					sm.RebelShuttleKilled();
+				}
+				ShuttleDestroyed();
 			}
 		}
 		if(other.gameObject.tag == "DStarSurface" && !exploding){
@@ -137,6 +141,7 @@ public class scriptCShuttle : MonoBehaviour {
 		waitTime -= 1;
 		if(waitTime == 0){
 			CancelInvoke("wait");
+			waitTime = startWaitTime;
 			InvokeRepeating("SpeedUp",0, 1);	
 		}
 	}
