@@ -60,7 +60,7 @@ public class scriptDSTurret : MonoBehaviour
 				Life = Life-1;
 			}
 		
-			if (Life <= 0)
+			if (Life <= 0 && !exploding)
 			{
 				StartCoroutine(BlowUp ());
 			}

@@ -237,6 +237,8 @@ public class MiscObjectiveTests : GameTest
 		laser.tag = "YellowLaser";
 		Host.SendMessageTo(turret.gameObject, "OnParticleCollision", laser);
 		Assert.True(turret.exploding);
+		// A second particle in the same frame blows it up no second time.
+		Host.SendMessageTo(turret.gameObject, "OnParticleCollision", laser);
 		Assert.Equal(100, SceneManager.score);
 		Assert.Equal(1, SceneManager.turrets);
 		Assert.Equal(1, MiscKit.Count("Fire(Clone)"));
