@@ -16,6 +16,7 @@ public class scriptDSTurretTrench : MonoBehaviour
 	public AudioClip DamageAudio;
 
 	public int Life = 2;
+	private int startLife;
 
 	public bool playerAlive = true;
 	public Transform TTransform;
@@ -28,6 +29,7 @@ public class scriptDSTurretTrench : MonoBehaviour
 	{
 		// Cache a reference to the turret's transform 
 		TTransform = transform;
+		startLife = Life;
 	}
 
 	void Update()
@@ -47,6 +49,7 @@ public class scriptDSTurretTrench : MonoBehaviour
 			Vector3 pos = TTransform.position;
 			pos.z = 96;
 			TTransform.position = pos;
+			Life = startLife;
 		}
 	}
 
