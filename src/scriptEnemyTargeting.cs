@@ -24,8 +24,10 @@ public class scriptEnemyTargeting : MonoBehaviour {
     public void ScanForTarget(){
         if(Time.timeScale > 0){
             target=GetNearestTaggedObject();
-            print("Current Target is");
-            print(target.tag);
+            if(target != null){
+                print("Current Target is");
+                print(target.tag);
+            }
         }
     }
 
@@ -39,6 +41,7 @@ public class scriptEnemyTargeting : MonoBehaviour {
         var objectsWithMyTags= gameObjectsWithMyTags;
         Transform trans= null;
         foreach (var objectWithMyTags in objectsWithMyTags){
+            if(objectWithMyTags == null) continue;
             var objectPos= objectWithMyTags.transform.position;
             var sqrDistance= (objectPos - transform.position).sqrMagnitude;
 
