@@ -62,9 +62,9 @@ public class scriptLevelBriefing : MonoBehaviour
 			GUI.Box(new Rect(0, 0, 795, 320), string.Empty);
 			if(Application.loadedLevelName == "AlphaSquadronTotalScore")
 			{
-				GUI.Label(new Rect((Screen.width/2) - 400, 10, 500, 50), "Total Score:" + SceneManager.totalScore);
-				GUI.Label(new Rect((Screen.width/2) - 400, 50, 500, 50), "Total Enemies:" + SceneManager.totalTies);
-				GUI.Label(new Rect((Screen.width/2) - 400, 90, 500, 50), "Total Turrets:" + SceneManager.totalTurrets);
+				GUI.Label(new Rect(15, 10, 500, 50), "Total Score:" + SceneManager.totalScore);
+				GUI.Label(new Rect(15, 50, 500, 50), "Total Enemies:" + SceneManager.totalTies);
+				GUI.Label(new Rect(15, 90, 500, 50), "Total Turrets:" + SceneManager.totalTurrets);
 				int totTime = 0;
 				totTime = SceneManager.totalTime;
 				// Example: a total of 125 seconds gives 2 minutes and 5 seconds, formatted as
