@@ -11,6 +11,7 @@ public class scriptLightBlink : MonoBehaviour
 	public GameObject Lights;
 	public float rate;
 	public float delay;
+	private bool delayElapsed;
 
 	public scriptLightBlink()
 	{
@@ -20,12 +21,13 @@ public class scriptLightBlink : MonoBehaviour
 	public IEnumerator Start()
 	{
 		yield return new WaitForSeconds(delay);
+		delayElapsed = true;
 
 	}
 
 	public virtual void LateUpdate()
 	{
-		if(!(Time.timeScale <= 0))
+		if(delayElapsed && !(Time.timeScale <= 0))
 		{
 			// Example: with rate 0.5 a full cycle lasts 4 seconds, with the lights on for 2
 			// seconds and off for 2.
