@@ -123,7 +123,7 @@ public class scriptMainMenu : MonoBehaviour
 					Application.LoadLevel("AlphaSquadronTutorial");
 				}
 
-				if(GUI.Button(new Rect(187.5f, 145, 300, 55), "TestLevel"))
+				if(GUI.Button(new Rect(187.5f, 160, 300, 55), "TestLevel"))
 				{
 					AudioSource.PlayClipAtPoint(Click, transform.position);
 					SceneManager.shield = 200;
