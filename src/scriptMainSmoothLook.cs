@@ -25,7 +25,7 @@ public class scriptMainSmoothLook : MonoBehaviour {
 	{
 		if (target && smooth)
 		{
-		   Quaternion TargetRotation = default(Quaternion);
+		   Quaternion TargetRotation = transform.rotation;
 		   Transform Avoid;
 		   Quaternion AvoidRotation = default(Quaternion);
 	
@@ -38,6 +38,7 @@ public class scriptMainSmoothLook : MonoBehaviour {
 		 transform.rotation = Quaternion.Slerp (transform.rotation, TargetRotation, Time.deltaTime * damping); ///use this for look
 		 
 		 	Avoid = avoid1;
+		 	AvoidRotation = transform.rotation;
 			
 		 // This roll passes at 8.9 or below, on about 89% of frames.
 		 if( transform.position.z <= 10 && Random.Range(0f, 10f) <= 8.9f)
