@@ -105,10 +105,10 @@ public class scriptRandomWaypoints : UnityEngine.MonoBehaviour
 
 	public virtual UnityEngine.Vector3 RandomReSpawn()
 	{
-		UnityEngine.Vector3 a = this.transform.position + UnityEngine.Random.onUnitSphere * ((float)this.diameter * 1.25f);
-		// Adds a vector built from a's own x and z, doubling them, plus a height. With this object
-		// at the origin and diameter 100, a = (125, 0, 0) and height 200 give (250, 200, 0).
-		a += new UnityEngine.Vector3(a.x, (float)UnityEngine.Random.Range(this.FlightFloor, this.FlightCeiling), a.z);
+		UnityEngine.Vector3 a = UnityEngine.Random.onUnitSphere * ((float)this.diameter * 1.25f);
+		// Places a's own x and z around this object's position, plus a height. With this object
+		// at the origin and diameter 100, a = (125, 0, 0) and height 200 give (125, 200, 0).
+		a = this.transform.position + new UnityEngine.Vector3(a.x, (float)UnityEngine.Random.Range(this.FlightFloor, this.FlightCeiling), a.z);
 		return a;
 	}
 
