@@ -67,6 +67,8 @@ public class scriptRebelTransport : UnityEngine.MonoBehaviour
 
 	private UnityEngine.Transform TFTransform;
 
+	private int DockWaitTime;
+
 	public scriptRebelTransport()
 	{
 		this.DamageRate = 0.25f;
@@ -86,6 +88,7 @@ public class scriptRebelTransport : UnityEngine.MonoBehaviour
 	public virtual void Awake()
 	{
 		this.TFTransform = this.transform;
+		this.DockWaitTime = this.waitTime;
 	}
 
 	public virtual void Start()
@@ -193,6 +196,7 @@ public class scriptRebelTransport : UnityEngine.MonoBehaviour
 		if (--this.waitTime == 0)
 		{
 			this.CancelInvoke("wait");
+			this.waitTime = this.DockWaitTime;
 			this.InvokeRepeating("SpeedUp", (float)0, 1f);
 		}
 	}

@@ -134,6 +134,11 @@ public class MiscObjectiveTests : GameTest
 		Assert.Equal(ship.CruisingSpeed, ship.Speed);
 		Assert.False(ship.Stopped);
 		Assert.False(sm.Docking);
+		// The next landing zone gets the same wait.
+		MiscKit.Hit(ship, "LandingZone", 2);
+		Host.Run(60 * 10);
+		Assert.Equal(ship.CruisingSpeed, ship.Speed);
+		Assert.False(sm.Docking);
 		MiscKit.NoErrors();
 	}
 
