@@ -500,7 +500,7 @@ public class scriptTiefighter : MonoBehaviour
                 // Returns null when the targeting list has three or fewer entries. In that case,
                 // with AttackPrimary false, the target remains the player.
                 SecondaryTarget = GetRandomCapitalTarget();
-                if (!AttackPrimary)
+                if (!AttackPrimary && SecondaryTarget != null)
                     target = SecondaryTarget;
             }
 

@@ -97,6 +97,10 @@ public class CombatWavesTests : GameTest
 		var dogfighter = Launch(w, t => t.DogFightMode = true);
 		Assert.True(scriptTiefighter.Easy);
 		Assert.Equal(1f, dogfighter.TFshoot);
+		// Sent at capital ships where there are none, a fighter keeps the player as its target.
+		var hunter = Launch(w, t => t.AttackPrimary = false);
+		Assert.Same(w.Player.transform, hunter.target);
+		Host.Run(60);
 		Assert.Equal("", CombatWorld.Errors());
 	}
 
