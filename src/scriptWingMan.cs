@@ -369,7 +369,7 @@ public class scriptWingMan : MonoBehaviour
 						
 			else if (PlayerCMD.playerSpeed >= MediumSpeed && PlayerCMD.playerSpeed < HighSpeed && !MediumSpeedOn) {GoMediumSpeed();}
 						
-			else if (PlayerCMD.playerSpeed <= MediumSpeed && MediumSpeedOn || PlayerCMD.playerSpeed <= MediumSpeed  && HighSpeedOn) {NoHighSpeed();}
+			else if (PlayerCMD.playerSpeed < MediumSpeed && MediumSpeedOn || PlayerCMD.playerSpeed < MediumSpeed  && HighSpeedOn) {NoHighSpeed();}
 			
 			// Station keeping applies only while waypoint 0 is one of this side's formation
 			// points, so chasing an enemy turns it off.
@@ -1164,6 +1164,7 @@ public class scriptWingMan : MonoBehaviour
 			Formation = true;
 			FormedHigh = false;
 			MySteering.waypoints = new Transform[1]; 
+			MySteering.targetwaypoint = 0; 
 			MySteering.waypoints[0] = FormationWaypoint; 
 			MySteering.actualSensitivity = 0.65f; 
 			

@@ -111,6 +111,13 @@ public class CombatWingmenTests : GameTest
 		Host.Run(6 * 60 + 10);
 		Assert.True(scriptXwingOpen.playerAlive);
 		Assert.True(left.Formation);
+
+		// A right wingman part-way along a route comes back to its one formation point.
+		right.Formation = false;
+		right.MySteering.waypoints = new[] { enemy.transform, enemy.transform };
+		right.MySteering.targetwaypoint = 1;
+		right.ReturnToFormation();
+		Assert.Same(right.FormationWaypoint, right.MySteering.waypoints[right.MySteering.targetwaypoint]);
 		Assert.Equal("", CombatWorld.Errors());
 	}
 
