@@ -919,16 +919,16 @@ using UnityEngine;
 				//Default Touch Controls (and Extended Buffers)
 				if (playerAlive && !scriptPauseOptions.AccelerControls && !scriptPauseOptions.GamePadControls && (RollR == false && RollL == false) && BoundaryTurn == false && Crashing == false)
 				{
-					// Right and up need more than 0.1, while any negative value counts. Example: x
+					// Each direction needs more than 0.1 either side of 0. Example: x
 					// 0.5, speed 18, dt 1/60, TurnRate 3 gives 18 × 0.5 × 0.0167 × 3 ≈ 0.45° of
 					// yaw this frame.
 					if (moveTouchPad.position.x > 0f + 0.1f)
 						RotationDirectionY = playerSpeed * moveTouchPad.position.x * Time.deltaTime * TurnRate;
-					if (moveTouchPad.position.x < 0f)
+					if (moveTouchPad.position.x < 0f - 0.1f)
 						RotationDirectionY = playerSpeed * moveTouchPad.position.x * Time.deltaTime * TurnRate;
 					if (moveTouchPad.position.y > 0f + 0.1f)
 						RotationDirectionX = playerSpeed * moveTouchPad.position.y * Time.deltaTime * TurnRate;
-					if (moveTouchPad.position.y < 0f)
+					if (moveTouchPad.position.y < 0f - 0.1f)
 						RotationDirectionX = playerSpeed * moveTouchPad.position.y * Time.deltaTime * TurnRate;
 				}
 				
@@ -937,11 +937,11 @@ using UnityEngine;
 				{
 					if (CockpitViewTouchPad.position.x > 0f + 0.1f)
 						CamDirectionY = 4 * CockpitViewTouchPad.position.x * Time.deltaTime * 20;
-					if (CockpitViewTouchPad.position.x < 0f)
+					if (CockpitViewTouchPad.position.x < 0f - 0.1f)
 						CamDirectionY = 4 * CockpitViewTouchPad.position.x * Time.deltaTime * 20;
 					if (CockpitViewTouchPad.position.y > 0f + 0.1f)
 						CamDirectionX = 4 * CockpitViewTouchPad.position.y * Time.deltaTime * 20;
-					if (CockpitViewTouchPad.position.y < 0f)
+					if (CockpitViewTouchPad.position.y < 0f - 0.1f)
 						CamDirectionX = 4 * CockpitViewTouchPad.position.y * Time.deltaTime * 20;
 				}
 				
@@ -1055,7 +1055,7 @@ using UnityEngine;
 				if (playerAlive && Time.timeScale > 0 && BoundaryTurn == false && Crashing == false)
 				{
 					//Fire Control
-					if (fireTouchPad.IsFingerDown() && !(Time.time <= nextFire + fireRate4) && PressingMissile == false && PressingBomb == false && HiSpeedOn == false || Input.GetButton("360_AButton") && !(Time.time <= nextFire + fireRate4) && PressingMissile == false && PressingBomb == false && HiSpeedOn == false && (HasLasers == true))
+					if (fireTouchPad.IsFingerDown() && !(Time.time <= nextFire + fireRate4) && PressingMissile == false && PressingBomb == false && HiSpeedOn == false && (HasLasers == true) || Input.GetButton("360_AButton") && !(Time.time <= nextFire + fireRate4) && PressingMissile == false && PressingBomb == false && HiSpeedOn == false && (HasLasers == true))
 					{
 						if (PressingLaser == false)
 						{
@@ -1807,9 +1807,9 @@ using UnityEngine;
 				StartCoroutine(LerpCamTarget(3, 20, 4));
 
 				//Place in Front of Starfighter
-				Quaternion camRotation = CamTarget.transform.localRotation;
+				Vector3 camRotation = CamTarget.transform.localEulerAngles;
 				camRotation.y = 180;
-				CamTarget.transform.localRotation = camRotation;
+				CamTarget.transform.localEulerAngles = camRotation;
 				
 				audio.mute = true;
 			}
@@ -2317,7 +2317,7 @@ using UnityEngine;
 				//Invokes Re-Lock Check
 				InvokeRepeating("TargetLocked", 0f, 0.5f);
 			}
-			else if (!(Aob <= FireAngle))
+			else if (!(Aob <= FireAngle) || (MissileTarget && MissileTarget.gameObject.activeInHierarchy != y))
 			{
 				Lock = false;
 				LockCountTime = 0;
@@ -3194,9 +3194,9 @@ using UnityEngine;
 				t += Time.deltaTime * rate;
 				CamScript.desiredDistance = Mathf.Lerp(start, end, t);
 				float camRotationY = Mathf.Lerp(0f, 180, t);
-				Quaternion camRotation = CamTarget.transform.localRotation;
+				Vector3 camRotation = CamTarget.transform.localEulerAngles;
 				camRotation.y = camRotationY;
-				CamTarget.transform.localRotation = camRotation;
+				CamTarget.transform.localEulerAngles = camRotation;
 				
 				yield return null;
 			}
