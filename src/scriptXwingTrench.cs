@@ -74,27 +74,27 @@ public class scriptXwingTrench : MonoBehaviour
 			TTransform.rotation = Quaternion.Slerp (TTransform.rotation, rotation2, Time.deltaTime * 1);
 			if(playerAlive)
 			{
-				// Right and up input below 0.1 counts as zero, but any negative input moves the
-				// ship. Example: x = 0.05 gives no move, x = -0.05 does.
+				// Input within 0.1 of zero on either side counts as zero. Example: x = 0.05 and
+				// x = -0.05 both give no move.
 				if(moveTouchPad.position.x > 0.1f){
 					hor2 = playerSpeedHorizontal * moveTouchPad.position.x * Time.deltaTime * 0.4f;
 				}
-				if(moveTouchPad.position.x < 0){
+				if(moveTouchPad.position.x < -0.1f){
 					hor2 = playerSpeedHorizontal * moveTouchPad.position.x * Time.deltaTime * 0.4f;
 				}
 				if(moveTouchPad.position.y > 0.1f){
-					ver2 = playerSpeedHorizontal * moveTouchPad.position.y * Time.deltaTime * 0.4f;
+					ver2 = playerSpeedVertical * moveTouchPad.position.y * Time.deltaTime * 0.4f;
 				}
-				if(moveTouchPad.position.y < 0){
-					ver2 = playerSpeedHorizontal * moveTouchPad.position.y * Time.deltaTime * 0.4f;
+				if(moveTouchPad.position.y < -0.1f){
+					ver2 = playerSpeedVertical * moveTouchPad.position.y * Time.deltaTime * 0.4f;
 				}
 			}
 			
 			if(playerAlive)
 			{
-				// The speed and deltaTime are applied again on top of hor2 and ver2, so
-				// displacement grows with the square of both.
-				TTransform.Translate (hor2 * playerSpeedHorizontal * Time.deltaTime,	-ver2 * playerSpeedHorizontal * Time.deltaTime, 0);
+				// hor2 and ver2 already include the speed and deltaTime, so they are applied
+				// directly.
+				TTransform.Translate (hor2,	-ver2, 0);
 				// Pitch, yaw and roll follow the input. The Slerp above eases rotation back to
 				// level at a rate of deltaTime per frame.
 				TTransform.Rotate (-ver2 * 1,  hor2 * 1,  - hor2 * 1);
