@@ -76,8 +76,7 @@ public class scriptXwingTrench2 : MonoBehaviour
 		if(playerAlive)
 		{
 			ver = Input.GetAxis("Vertical") * playerSpeedVertical * Time.deltaTime * 6;
-			// playerSpeedHorizontal defaults to 0.01 and is applied twice. Example: axis 1 at 60
-			// fps gives about 1.7e-8 units per frame sideways.
+			// hor and ver already include speed and frame time, and are used directly below.
 			hor = Input.GetAxis("Horizontal") * playerSpeedHorizontal * Time.deltaTime * 6;
 		}
 		
@@ -85,7 +84,7 @@ public class scriptXwingTrench2 : MonoBehaviour
 		{
 			// Vertical input is not negated here, unlike the touch version, so up on the axis
 			// moves the ship up.
-			TTransform.Translate (hor * playerSpeedHorizontal * Time.deltaTime,	ver * playerSpeedHorizontal * Time.deltaTime, 0);
+			TTransform.Translate (hor,	ver, 0);
 			TTransform.Rotate (-ver * 1, hor * 1, - hor * 1);
 		}
 		if (playerAlive && ProtonTorp && ProtonTorpAmmo >0)
