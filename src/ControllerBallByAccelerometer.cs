@@ -61,8 +61,8 @@ public class ControllerBallByAccelerometer : MonoBehaviour
         {
             GUI.skin = !isBigScreen ? skinSmallScreen : skinBigScreen;
             GUI.Label(new Rect(Screen.width * 0.08f, Screen.height * 0.02f, Screen.width * 0.42f, Screen.height * 0.1f), RuntimeServices.op_Addition("Orientation: ", ((object)Screen.orientation)), GUI.skin.GetStyle("Debug"));
-            // Reads outputAngle directly, so this label expects controllerAccelerometer to have
-            // been found in Start.
+            // Shown only when Start found controllerAccelerometer.
+            if (controllerAccelerometer)
             GUI.Label(new Rect(Screen.width * 0.5f, Screen.height * 0.02f, Screen.width * 0.42f, Screen.height * 0.1f), RuntimeServices.op_Addition("Angles: ", ((object)controllerAccelerometer.outputAngle)), GUI.skin.GetStyle("Debug"));
         }
     }
