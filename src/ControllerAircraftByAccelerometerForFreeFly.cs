@@ -172,6 +172,7 @@ public class ControllerAircraftByAccelerometerForFreeFly : MonoBehaviour
 			// Debug for orientation of device and angle
 			GUI.Label(new Rect(Screen.width*0.08f, Screen.height*0.02f, Screen.width*0.42f,Screen.height*0.1f), "Orientation: "+Screen.orientation, GUI.skin.GetStyle("Debug"));
 			// Shows the raw accelerometer angles, before any sensitivity scaling.
+			if(controllerAccelerometer)
 			GUI.Label(new Rect(Screen.width*0.50f, Screen.height*0.02f, Screen.width*0.42f,Screen.height*0.1f), "Angles: "+controllerAccelerometer.outputAngle, GUI.skin.GetStyle("Debug"));
 		}
    	}
