@@ -55,9 +55,9 @@ public class scriptEXPTie : MonoBehaviour {
         aSource.minDistance = SoundDist;
         aSource.panLevel = 0.75f;
         aSource.Play();
-        // The audio object goes back to the pool after the clip's length, so the sound plays
-        // through before the object is reused.
-        PathologicalGames.PoolManager.Pools["Audio"].Despawn(tempGO, aSource.clip.length);
+        // The audio object goes back to the pool after the clip's length scaled by its pitch, so
+        // the sound plays through before the object is reused.
+        PathologicalGames.PoolManager.Pools["Audio"].Despawn(tempGO, aSource.clip.length / aSource.pitch);
         return aSource;
     }
 
