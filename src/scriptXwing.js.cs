@@ -86,13 +86,13 @@ public class scriptXwing : MonoBehaviour
 	}
 	public void Update()
 	{
-		// Right and up need more than 0.1 on the pad axis, while left and down react to any value
-		// below 0, so readings from 0 to 0.1 leave the fighter still.
+		// Each direction needs more than 0.1 on the pad axis, so readings from -0.1 to 0.1 leave
+		// the fighter still.
 		if (!(moveTouchPad.position.x <= 0.1f))
 		{
 			transform.Translate(playerSpeedHorizontal * Time.deltaTime, 0, 0);
 		}
-		if (!(moveTouchPad.position.x >= 0))
+		if (!(moveTouchPad.position.x >= -0.1f))
 		{
 			transform.Translate(- playerSpeedHorizontal * Time.deltaTime, 0, 0);
 		}
@@ -100,7 +100,7 @@ public class scriptXwing : MonoBehaviour
 		{
 			transform.Translate(0, playerSpeedVertical * Time.deltaTime, 0);
 		}
-		if (!(moveTouchPad.position.y >= 0))
+		if (!(moveTouchPad.position.y >= -0.1f))
 		{
 			transform.Translate(0, - playerSpeedVertical * Time.deltaTime, 0);
 		}
