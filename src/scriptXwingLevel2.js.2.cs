@@ -80,13 +80,13 @@ public class scriptXwingLevel2_backup : MonoBehaviour
 		// remaining angle each frame.
 		transform.rotation = Quaternion.Slerp(transform.rotation, levelRotation, Time.deltaTime * 1);
 		float turn = 0;
-		// Pad x above 0.1 turns right and below 0 turns left at 6 × 10 = 60 degrees per second;
+		// Pad x above 0.1 turns right and below -0.1 turns left at 6 × 10 = 60 degrees per second;
 		// the two tests can never both pass.
 		if (!(moveTouchPad.position.x <= 0.1f))
 		{
 			turn = 6 * playerSpeedHorizontal * Time.deltaTime;
 		}
-		if (!(moveTouchPad.position.x >= 0))
+		if (!(moveTouchPad.position.x >= -0.1f))
 		{
 			turn = - 6 * playerSpeedHorizontal * Time.deltaTime;
 		}
@@ -97,7 +97,7 @@ public class scriptXwingLevel2_backup : MonoBehaviour
 			// the default.
 			pitch = 6 * playerSpeedHorizontal * Time.deltaTime;
 		}
-		if (!(moveTouchPad.position.y >= 0))
+		if (!(moveTouchPad.position.y >= -0.1f))
 		{
 			pitch = - 6 * playerSpeedHorizontal * Time.deltaTime;
 		}
