@@ -119,7 +119,7 @@ using UnityScript.Lang;
 			}
 		}
 
-#if MISSIONMANAGER_9_REPEATS // PlayMsgs, AttractModeOn and PlayCutscene2 stand also in MissionManager.4.cs, which is built
+#if MISSIONMANAGER_RADIO_REPEATS // PlayMsgs, AttractModeOn and PlayCutscene2 stand also in MissionManager.MessagesAndCutscenes.cs, which is built
 		/// <summary>
 		/// Holds PlayingMSGS for its whole run and clears it at the end; in attract mode it only
 		/// sets and clears the flag.
