@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 21 (SceneManager: shield, lives, score, kill counters, wins, game-over stats) and 24 (player damage,
-// death and respawn).
+// SceneManager (shield, lives, score, kill counters, wins, game-over stats) and the player's damage,
+// death and respawn.
 public class CombatSceneManagerTests : GameTest
 {
 	static void Totals()

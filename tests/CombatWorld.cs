@@ -90,7 +90,7 @@ public class CombatWorld
 		Obj("Accelerometer", "AccelerometerBasedControl").AddComponent<ControllerAccelerometer>();
 		foreach (string t in new[] { "3DJoystick", "AltSpeedCTRL", "SpeedCTRL" }) Obj(t, t);
 
-		// The flight control panel; its set-up (job 30) is replaced by what it would find.
+		// The flight control panel; its set-up is replaced by what it would find.
 		GameObject panel = Obj("ControlCam", "ControlCam", null, false);
 		Command = panel.AddComponent<OBJButtonTouch>();
 		Command.enabled = false;

@@ -1,4 +1,4 @@
-// Jobs 40 (device set-up), 41 (pooling and signals), 42 (trigger zones) and 49 (profiling scripts).
+// Device set-up, pooling and signals, trigger zones and the profiling scripts.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 33: the older fighters (scriptXwing, scriptXwingLevel2, scriptXwingTrench/2, scriptXwingOpenBak) and the trench scripts.
+// The older fighters (scriptXwing, scriptXwingLevel2, scriptXwingTrench/2, scriptXwingOpenBak) and the trench scripts.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 37 (hover train), 38 (cameras and followers) and 39 (ambient motion and light).
+// The hover train, cameras and followers, and ambient motion and light.
 using System.Linq;
 using Edelweiss.CloudSystem;
 using PathologicalGames;
@@ -20,7 +20,7 @@ public class MiscMotionTests : GameTest
 		return body;
 	}
 
-	// ---- job 37: hover train ----
+	// ---- hover train ----
 
 	[Fact]
 	public void HoverTrainBrakesAtTheStationWaitsThenRunsOnAtFullSpeed()
@@ -80,7 +80,7 @@ public class MiscMotionTests : GameTest
 		MiscKit.NoErrors();
 	}
 
-	// ---- job 38: cameras and followers ----
+	// ---- cameras and followers ----
 
 	[Fact]
 	public void ChaseCameraRidesBehindTheTargetShakesOnRumbleAndHandsOverToACutsceneTarget()
@@ -250,7 +250,7 @@ public class MiscMotionTests : GameTest
 		MiscKit.NoErrors();
 	}
 
-	// ---- job 39: ambient motion and light ----
+	// ---- ambient motion and light ----
 
 	[Fact]
 	public void LightsBlinkAndPulseWithGameTimeAndHoldWhilePaused()

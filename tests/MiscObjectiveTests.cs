@@ -1,4 +1,4 @@
-// Jobs 32 (transports and objectives) and 34 (alert banners).
+// Transports and objectives, and the alert banners.
 using System;
 using System.Linq;
 using PathologicalGames;
@@ -348,7 +348,7 @@ public class MiscObjectiveTests : GameTest
 		MiscKit.NoErrors();
 	}
 
-	// ---- job 34: alert banners ----
+	// ---- alert banners ----
 
 	[Fact]
 	public void CommArrayDownOnLevel4ShowsTheBlinkingPowerGeneratorAlertForFourSeconds()

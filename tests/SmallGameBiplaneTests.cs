@@ -1,4 +1,4 @@
-// Biplane game (PLAN job 48): the menu that loads "WW1", the Nieuport 28 on keys, its damage, the dials and
+// Biplane game: the menu that loads "WW1", the Nieuport 28 on keys, its damage, the dials and
 // the bombs.
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Tilt games (PLAN jobs 44-47): free-fly with sliders, the ball with the black hole, the labyrinth, and the
+// Tilt games: free-fly with sliders, the ball with the black hole, the labyrinth, and the
 // accelerometer calibration they share. The host's part tilts the device through Input.acceleration.
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Tunnel flight game (PLAN job 43): ControllerXCode with the scene it joins - GameLogic, the tilt control,
+// Tunnel flight game: ControllerXCode with the scene it joins - GameLogic, the tilt control,
 // camera, music, touch buttons, pickups, gates, rockets and map generation.
 using System.Linq;
 using UnityEngine;
