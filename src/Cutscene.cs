@@ -617,13 +617,13 @@ public class Cutscene : MonoBehaviour
 
     public virtual IEnumerator PlayFX()
     {
-        int Num = 0;
+        int clipsPlayed = 0;
         // Clips play one after another, each waiting its own length before the next starts.
         foreach (AudioClip audio in FXToPlay)
         {
             PlayClipAt(audio, transform.position);
             yield return new WaitForSeconds(audio.length);
-            Num += 1;
+            clipsPlayed += 1;
         }
     }
 

@@ -101,10 +101,10 @@ public class EnemyStructureManager : MonoBehaviour {
 		// KillStructure then handles them on their own.
 		if(Accessories != null && DetachAccessories) {
 			int i = 0;
-			GameObject[] gameObjectArray = Accessories;
-			int num = gameObjectArray.Length;
-			while(i < num) {
-				gameObjectArray[i].transform.parent = null;
+			GameObject[] accessories = Accessories;
+			int count = accessories.Length;
+			while(i < count) {
+				accessories[i].transform.parent = null;
 				i++;
 			}
 		}
@@ -302,32 +302,32 @@ public class EnemyStructureManager : MonoBehaviour {
 
 		if(Waypoints != null) {
 			int i = 0;
-			GameObject[] gameObjectArray = Waypoints;
-			int num = gameObjectArray.Length;
-			while(i < num) {
-				gameObjectArray[i].transform.parent = null;
+			GameObject[] waypoints = Waypoints;
+			int count = waypoints.Length;
+			while(i < count) {
+				waypoints[i].transform.parent = null;
 				i++;
 			}
 		}
 
 		if(Accessories != null) {
 			int j = 0;
-			GameObject[] gameObjectArray2 = Accessories;
-			int num2 = gameObjectArray2.Length;
-			while(j < num2) {
+			GameObject[] accessories = Accessories;
+			int count = accessories.Length;
+			while(j < count) {
 				// An accessory that is itself a structure gets its own death sequence, so its
 				// score, events and effects run too. Other accessories are hidden and moved far
 				// away.
-				if((gameObjectArray2[j].GetComponent(typeof(EnemyStructureManager)) as EnemyStructureManager) != null) {
+				if((accessories[j].GetComponent(typeof(EnemyStructureManager)) as EnemyStructureManager) != null) {
 					EnemyStructureManager ObjCMD = null;
-					ObjCMD = (gameObjectArray2[j].GetComponent(typeof(EnemyStructureManager))) as EnemyStructureManager;
+					ObjCMD = (accessories[j].GetComponent(typeof(EnemyStructureManager))) as EnemyStructureManager;
 					if(!ObjCMD.exploding) {
 						StartCoroutine(ObjCMD.KillStructure());
 					}
 				}
 				else {
-					gameObjectArray2[j].SetActive(false);
-					gameObjectArray2[j].transform.position = new Vector3(gameObjectArray2[j].transform.position.x + Random.Range(100000, 200000), 0f, 0f);
+					accessories[j].SetActive(false);
+					accessories[j].transform.position = new Vector3(accessories[j].transform.position.x + Random.Range(100000, 200000), 0f, 0f);
 				}
 				j++;
 			}
@@ -501,11 +501,11 @@ public class EnemyStructureManager : MonoBehaviour {
 
 		if(Launchers != null) {
 			int j = 0;
-			MissileLauncherASII[] missileLauncherASIIArray = Launchers;
-			int num = missileLauncherASIIArray.Length;
-			while(j < num) {
-				missileLauncherASIIArray[j].enabled = false;
-				missileLauncherASIIArray[j].CancelInvoke("MissileLock");
+			MissileLauncherASII[] launchers = Launchers;
+			int count = launchers.Length;
+			while(j < count) {
+				launchers[j].enabled = false;
+				launchers[j].CancelInvoke("MissileLock");
 				j++;
 			}
 		}
@@ -538,13 +538,13 @@ public class EnemyStructureManager : MonoBehaviour {
 
 	public virtual void ApplyForce() {
 		Vector3 explosionPos = transform.position;
-		Collider[] colliderArray = Physics.OverlapSphere(explosionPos, 75f);
+		Collider[] nearby = Physics.OverlapSphere(explosionPos, 75f);
 		int i = 0;
-		Collider[] colliderArray2 = colliderArray;
-		int num = colliderArray2.Length;
-		while(i < num) {
-			if(colliderArray2[i] && colliderArray2[i].rigidbody) {
-				colliderArray2[i].rigidbody.AddExplosionForce(100f, explosionPos, 75f, 3f);
+		Collider[] colliders = nearby;
+		int count = colliders.Length;
+		while(i < count) {
+			if(colliders[i] && colliders[i].rigidbody) {
+				colliders[i].rigidbody.AddExplosionForce(100f, explosionPos, 75f, 3f);
 			}
 
 			i++;
@@ -556,11 +556,11 @@ public class EnemyStructureManager : MonoBehaviour {
 		Colls = gameObject.GetComponentsInChildren(typeof(Collider));
 		if(Colls != null) {
 			int i = 0;
-			Component[] componentArray = Colls;
-			int num = componentArray.Length;
-			while(i < num) {
-				(componentArray[i] as Collider).enabled = false;
-				(componentArray[i] as Collider).enabled = true;
+			Component[] colliders = Colls;
+			int count = colliders.Length;
+			while(i < count) {
+				(colliders[i] as Collider).enabled = false;
+				(colliders[i] as Collider).enabled = true;
 				i++;
 			}
 		}
@@ -602,11 +602,11 @@ public class EnemyStructureManager : MonoBehaviour {
 	public virtual void ReEnableColl() {
 		if(Colls != null) {
 			int i = 0;
-			Component[] componentArray = Colls;
-			int num = componentArray.Length;
-			while(i < num) {
-				(componentArray[i] as Collider).enabled = false;
-				(componentArray[i] as Collider).enabled = true;
+			Component[] colliders = Colls;
+			int count = colliders.Length;
+			while(i < count) {
+				(colliders[i] as Collider).enabled = false;
+				(colliders[i] as Collider).enabled = true;
 				i++;
 			}
 		}

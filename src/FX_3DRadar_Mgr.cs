@@ -1278,8 +1278,8 @@ public class FX_3DRadar_Mgr : MonoBehaviour {
 
 			//HUD Ray
 			if (SetStatus[16]) {
-				Ray ray2 = Cameras[2].ScreenPointToRay(Input.mousePosition);
-				if (Physics.Raycast(ray2, out hit, Mathf.Infinity, 1<<(Layers[2] & 31))) {
+				Ray hudRay = Cameras[2].ScreenPointToRay(Input.mousePosition);
+				if (Physics.Raycast(hudRay, out hit, Mathf.Infinity, 1<<(Layers[2] & 31))) {
 					if (SelectedTarget[0])
 						SelectedTargetRID.IsPlayerTarget = false;
 					SelectedTarget[0] = (hit.collider.GetComponent(typeof(FX_3DRadar_Info)) as FX_3DRadar_Info).ThisParent;
@@ -1289,8 +1289,8 @@ public class FX_3DRadar_Mgr : MonoBehaviour {
 
 			//Radar Camera 1 Ray
 			if (SetStatus[17]) {
-				Ray ray3 = Cameras[1].ScreenPointToRay(Input.mousePosition);
-				if (Physics.Raycast(ray3, out hit, Mathf.Infinity, 1<<(Layers[1] & 31))) {
+				Ray radarCamRay = Cameras[1].ScreenPointToRay(Input.mousePosition);
+				if (Physics.Raycast(radarCamRay, out hit, Mathf.Infinity, 1<<(Layers[1] & 31))) {
 					if (SelectedTarget[0])
 						SelectedTargetRID.IsPlayerTarget = false;
 					SelectedTarget[0] = (hit.collider.GetComponent(typeof(FX_3DRadar_Info)) as FX_3DRadar_Info).ThisParent;

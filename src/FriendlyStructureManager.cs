@@ -111,9 +111,9 @@ public class FriendlyStructureManager : MonoBehaviour {
 		// smoke
 		if(Smoke)
 		{
-		 GameObject temp = GameObject.FindGameObjectWithTag("WhiteSmoke");
-		 SmokeEmitter = (ParticleEmitter)temp.GetComponent(typeof(ParticleEmitter));
-		 SmokeEmitterX = temp.transform;
+		 GameObject smokeObject = GameObject.FindGameObjectWithTag("WhiteSmoke");
+		 SmokeEmitter = (ParticleEmitter)smokeObject.GetComponent(typeof(ParticleEmitter));
+		 SmokeEmitterX = smokeObject.transform;
 		 // One WhiteSmoke emitter may serve many structures, since each call moves it to this
 		 // structure's socket before emitting; the first call comes 0.5 seconds after Start.
 		 InvokeRepeating("EmitSmoke",0.5f,1); // emit smoke once per second

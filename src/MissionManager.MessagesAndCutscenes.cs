@@ -263,10 +263,10 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 		// Both random values at the start are overwritten. The result lies 485 to 499 units behind
 		// the player, since the integer Range excludes its max, within ±50 in height, and is then
 		// held 10 units inside the flight floor or ceiling.
-		UnityEngine.Vector3 Temp1 = PlayerObject.transform.position;
+		UnityEngine.Vector3 playerPos = PlayerObject.transform.position;
 		UnityEngine.Vector3 Position = PlayerObject.transform.position + UnityEngine.Random.onUnitSphere * (float)(diameter * 2);
-		UnityEngine.Vector3 v = Temp1 - PlayerObject.transform.forward * (float)UnityEngine.Random.Range(485, 500);
-		Position = new UnityEngine.Vector3(v.x, UnityEngine.Random.Range(PlayerObject.transform.position.y - 50, PlayerObject.transform.position.y + 50), v.z);
+		UnityEngine.Vector3 behindPlayer = playerPos - PlayerObject.transform.forward * (float)UnityEngine.Random.Range(485, 500);
+		Position = new UnityEngine.Vector3(behindPlayer.x, UnityEngine.Random.Range(PlayerObject.transform.position.y - 50, PlayerObject.transform.position.y + 50), behindPlayer.z);
 		if (!(Position.y >= FlightFloor))
 		{
 			Position.y = FlightFloor + 10;
@@ -565,11 +565,11 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 		PlayerSteer.waypointRadius = 21f;
 		MainCam.transform.parent = w1.transform;
 		PlayerCMD.CamTarget.transform.position = w1.transform.position;
-		float Temp = PlayerCMD.CamTarget.transform.position.y - 1;
-		UnityEngine.Vector3 Temp1 = PlayerCMD.CamTarget.transform.position;
-		Temp1.y = Temp;
-		UnityEngine.Vector3 Temp2;
-		PlayerCMD.CamTarget.transform.position = Temp2 = Temp1;
+		float loweredY = PlayerCMD.CamTarget.transform.position.y - 1;
+		UnityEngine.Vector3 camTargetPos = PlayerCMD.CamTarget.transform.position;
+		camTargetPos.y = loweredY;
+		UnityEngine.Vector3 appliedPos;
+		PlayerCMD.CamTarget.transform.position = appliedPos = camTargetPos;
 		PlayerCMD.CamTarget.transform.rotation = w1.transform.rotation;
 		PlayerCMD.CamTarget.transform.parent = w1.transform;
 		PlayerCMD.CamTarget.AddComponent("scriptRotationLoop");
@@ -595,11 +595,11 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 		{
 			MainCam.transform.parent = w2.transform;
 			PlayerCMD.CamTarget.transform.position = w2.transform.position;
-			float Temp = PlayerCMD.CamTarget.transform.position.y - 1;
-			UnityEngine.Vector3 Temp1 = PlayerCMD.CamTarget.transform.position;
-			Temp1.y = Temp;
-			UnityEngine.Vector3 Temp2;
-			PlayerCMD.CamTarget.transform.position = Temp2 = Temp1;
+			float loweredY = PlayerCMD.CamTarget.transform.position.y - 1;
+			UnityEngine.Vector3 camTargetPos = PlayerCMD.CamTarget.transform.position;
+			camTargetPos.y = loweredY;
+			UnityEngine.Vector3 appliedPos;
+			PlayerCMD.CamTarget.transform.position = appliedPos = camTargetPos;
 			PlayerCMD.CamTarget.transform.rotation = w2.transform.rotation;
 			PlayerCMD.CamTarget.transform.parent = w2.transform;
 		}
@@ -607,11 +607,11 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 		{
 			MainCam.transform.parent = w1.transform;
 			PlayerCMD.CamTarget.transform.position = w1.transform.position;
-			float Temp3 = PlayerCMD.CamTarget.transform.position.y - 1;
-			UnityEngine.Vector3 Temp4 = PlayerCMD.CamTarget.transform.position;
-			Temp4.y = Temp3;
-			UnityEngine.Vector3 Temp5;
-			PlayerCMD.CamTarget.transform.position = Temp5 = Temp4;
+			float loweredY = PlayerCMD.CamTarget.transform.position.y - 1;
+			UnityEngine.Vector3 camTargetPos = PlayerCMD.CamTarget.transform.position;
+			camTargetPos.y = loweredY;
+			UnityEngine.Vector3 appliedPos;
+			PlayerCMD.CamTarget.transform.position = appliedPos = camTargetPos;
 			PlayerCMD.CamTarget.transform.rotation = w1.transform.rotation;
 			PlayerCMD.CamTarget.transform.parent = w1.transform;
 		}
@@ -620,11 +620,11 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 			UnityEngine.GameObject go = SceneManager.gos[UnityEngine.Random.Range(0, Extensions.get_length(SceneManager.gos))];
 			MainCam.transform.parent = go.transform;
 			PlayerCMD.CamTarget.transform.position = go.transform.position;
-			float Temp6 = PlayerCMD.CamTarget.transform.position.y - 1;
-			UnityEngine.Vector3 Temp7 = PlayerCMD.CamTarget.transform.position;
-			Temp7.y = Temp6;
-			UnityEngine.Vector3 Temp8;
-			PlayerCMD.CamTarget.transform.position = Temp8 = Temp7;
+			float loweredY = PlayerCMD.CamTarget.transform.position.y - 1;
+			UnityEngine.Vector3 camTargetPos = PlayerCMD.CamTarget.transform.position;
+			camTargetPos.y = loweredY;
+			UnityEngine.Vector3 appliedPos;
+			PlayerCMD.CamTarget.transform.position = appliedPos = camTargetPos;
 			PlayerCMD.CamTarget.transform.rotation = go.transform.rotation;
 			PlayerCMD.CamTarget.transform.parent = go.transform;
 		}
@@ -703,8 +703,8 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 		MainCam.transform.parent = null;
 		ChaseCamera ChaseCam = (ChaseCamera)MainCam.GetComponent(typeof(ChaseCamera));
 		ChaseCam.enabled = false;
-		UnityEngine.AudioListener a1 = (UnityEngine.AudioListener)MainCam.GetComponent(typeof(UnityEngine.AudioListener));
-		a1.enabled = false;
+		UnityEngine.AudioListener listener = (UnityEngine.AudioListener)MainCam.GetComponent(typeof(UnityEngine.AudioListener));
+		listener.enabled = false;
 		ChaseTarget ptarget = (ChaseTarget)PlayerObject.GetComponentInChildren(typeof(ChaseTarget));
 		Cutscene2CMD.PTarget = ptarget;
 		PlayerObject.SetActive(false);
@@ -764,11 +764,11 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 			// The wingmen are dropped 100000 units before being disabled and nulled, and every
 			// holder of their command references is cleared, so nothing keeps aiming at or guiding
 			// them.
-			float Temp = w1.transform.position.y - 100000;
-			UnityEngine.Vector3 Temp1 = w1.transform.position;
-			Temp1.y = Temp;
-			UnityEngine.Vector3 Temp2;
-			w1.transform.position = Temp2 = Temp1;
+			float droppedY = w1.transform.position.y - 100000;
+			UnityEngine.Vector3 wingmanPos = w1.transform.position;
+			wingmanPos.y = droppedY;
+			UnityEngine.Vector3 appliedPos;
+			w1.transform.position = appliedPos = wingmanPos;
 			w1.SetActive(false);
 			PlayerCMD.WingManLeftCMD = null;
 			SceneManager.WingManLeftCMD = null;
@@ -777,11 +777,11 @@ public partial class MissionManager : UnityEngine.MonoBehaviour
 		}
 		if ((UnityEngine.Object)w2 != (UnityEngine.Object)null)
 		{
-			float Temp3 = w2.transform.position.y - 100000;
-			UnityEngine.Vector3 Temp4 = w2.transform.position;
-			Temp4.y = Temp3;
-			UnityEngine.Vector3 Temp5;
-			w2.transform.position = Temp5 = Temp4;
+			float droppedY = w2.transform.position.y - 100000;
+			UnityEngine.Vector3 wingmanPos = w2.transform.position;
+			wingmanPos.y = droppedY;
+			UnityEngine.Vector3 appliedPos;
+			w2.transform.position = appliedPos = wingmanPos;
 			w2.SetActive(false);
 			PlayerCMD.WingManRightCMD = null;
 			SceneManager.WingManRightCMD = null;

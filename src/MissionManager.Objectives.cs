@@ -288,10 +288,10 @@ public partial class MissionManager : MonoBehaviour
 	{
 		bool tempNavCheckBool = true;
 		if (!Squadron1Active) {
-			int temp = 0;
+			int spawnCount = 0;
 			// A size of zero or less spawns nothing, but the squadron is still marked active and
 			// its message still plays.
-			while (temp < Squad1Size) {
+			while (spawnCount < Squad1Size) {
 				Transform myInstance = PoolManager.Pools["Enemy"].Spawn(Squad1EnemyPrefab.transform, RandomReSpawn(), Quaternion.identity);
 				scriptTiefighter scriptTiefighterCMD = null;
 				// The prefab must carry scriptTiefighter, or the lines below fail on a null
@@ -309,7 +309,7 @@ public partial class MissionManager : MonoBehaviour
 					scriptTiefighterCMD.HasLasers = false;
 					scriptTiefighterCMD.NoCollisions = true;
 				}
-				temp++;
+				spawnCount++;
 			}
 				
 			// Marked active only after the whole squadron is spawned. The active-enemy list and
@@ -350,8 +350,8 @@ public partial class MissionManager : MonoBehaviour
 	{
 		bool tempNavCheckBool = true;
 		if (!Squadron2Active) {
-			int temp = 0;
-			while (temp < Squad2Size) {
+			int spawnCount = 0;
+			while (spawnCount < Squad2Size) {
 				Transform myInstance = PoolManager.Pools["Enemy"].Spawn(Squad2EnemyPrefab.transform, RandomReSpawn(), Quaternion.identity);
 				scriptTiefighter scriptTiefighterCMD = null;
 				scriptTiefighterCMD = (scriptTiefighter)myInstance.gameObject.GetComponent(typeof(scriptTiefighter));
@@ -366,7 +366,7 @@ public partial class MissionManager : MonoBehaviour
 					scriptTiefighterCMD.HasLasers = false;
 					scriptTiefighterCMD.NoCollisions = true;
 				}
-				temp++;
+				spawnCount++;
 			}
 			Squadron2Active = true;
 			this.SceneManager.UpdateActiveEnemies();
@@ -402,8 +402,8 @@ public partial class MissionManager : MonoBehaviour
 	{
 		bool tempNavCheckBool = true;
 		if (!Squadron3Active) {
-			int temp = 0;
-			while (temp < Squad3Size) {
+			int spawnCount = 0;
+			while (spawnCount < Squad3Size) {
 				Transform myInstance = PoolManager.Pools["Enemy"].Spawn(Squad3EnemyPrefab.transform, RandomReSpawn(), Quaternion.identity);
 				scriptTiefighter scriptTiefighterCMD = null;
 				scriptTiefighterCMD = (scriptTiefighter)myInstance.gameObject.GetComponent(typeof(scriptTiefighter));
@@ -416,7 +416,7 @@ public partial class MissionManager : MonoBehaviour
 					scriptTiefighterCMD.HasLasers = false;
 					scriptTiefighterCMD.NoCollisions = true;
 				}
-				temp++;
+				spawnCount++;
 			}
 			Squadron3Active = true;
 			this.SceneManager.UpdateActiveEnemies();
@@ -452,8 +452,8 @@ public partial class MissionManager : MonoBehaviour
 	{
 		bool tempNavCheckBool = true;
 		if (!Squadron4Active) {
-			int temp = 0;
-			while (temp < Squad4Size) {
+			int spawnCount = 0;
+			while (spawnCount < Squad4Size) {
 				Transform myInstance = PoolManager.Pools["Enemy"].Spawn(Squad4EnemyPrefab.transform, RandomReSpawn(), Quaternion.identity);
 				scriptTiefighter scriptTiefighterCMD = null;
 				scriptTiefighterCMD = (scriptTiefighter)myInstance.gameObject.GetComponent(typeof(scriptTiefighter));
@@ -466,7 +466,7 @@ public partial class MissionManager : MonoBehaviour
 					scriptTiefighterCMD.HasLasers = false;
 					scriptTiefighterCMD.NoCollisions = true;
 				}
-				temp++;
+				spawnCount++;
 			}
 			Squadron4Active = true;
 			this.SceneManager.UpdateActiveEnemies();
@@ -515,7 +515,7 @@ public partial class MissionManager : MonoBehaviour
 			Count = 0;
 			// Count runs alongside the foreach as an index into the same array. It is a field, so
 			// starting another structure activation resets it to 0.
-			foreach (GameObject Z in EnemyStructures1) {
+			foreach (GameObject structure in EnemyStructures1) {
 				EnemyStructureManager ESCMD = (EnemyStructureManager)EnemyStructures1[Count].GetComponent(typeof(EnemyStructureManager));
 				ESCMD.IsTarget = true;
 				ESCMD.HUDIndicatorOn();
@@ -556,7 +556,7 @@ public partial class MissionManager : MonoBehaviour
 			}
 			Structure2Active = true;
 			Count = 0;
-			foreach (GameObject Z in EnemyStructures2) {
+			foreach (GameObject structure in EnemyStructures2) {
 				EnemyStructureManager ESCMD = (EnemyStructureManager)EnemyStructures2[Count].GetComponent(typeof(EnemyStructureManager));
 				ESCMD.IsTarget = true;
 				ESCMD.HUDIndicatorOn();
@@ -618,7 +618,7 @@ public partial class MissionManager : MonoBehaviour
 			}
 			Structure3Active = true;
 			Count = 0;
-			foreach (GameObject Z in EnemyStructures3) {
+			foreach (GameObject structure in EnemyStructures3) {
 				EnemyStructureManager ESCMD = (EnemyStructureManager)EnemyStructures3[Count].GetComponent(typeof(EnemyStructureManager));
 				ESCMD.IsTarget = true;
 				ESCMD.HUDIndicatorOn();
@@ -675,7 +675,7 @@ public partial class MissionManager : MonoBehaviour
 			}
 			Structure4Active = true;
 			Count = 0;
-			foreach (GameObject Z in EnemyStructures4) {
+			foreach (GameObject structure in EnemyStructures4) {
 				EnemyStructureManager ESCMD = (EnemyStructureManager)EnemyStructures4[Count].GetComponent(typeof(EnemyStructureManager));
 				ESCMD.IsTarget = true;
 				ESCMD.HUDIndicatorOn();
@@ -732,7 +732,7 @@ public partial class MissionManager : MonoBehaviour
 			}
 			Structure5Active = true;
 			Count = 0;
-			foreach (GameObject Z in EnemyStructures5) {
+			foreach (GameObject structure in EnemyStructures5) {
 				EnemyStructureManager ESCMD = (EnemyStructureManager)EnemyStructures5[Count].GetComponent(typeof(EnemyStructureManager));
 				ESCMD.IsTarget = true;
 				ESCMD.HUDIndicatorOn();

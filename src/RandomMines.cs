@@ -65,13 +65,13 @@ public class RandomMines : MonoBehaviour
 
 	public virtual GameObject[] FindGameObjectsWithTags(string[] tags)
 	{
-		var array = new UnityScript.Lang.Array();
+		var taggedObjects = new UnityScript.Lang.Array();
 		foreach (string tag in tags)
 		{
 			// Each tag's results are appended in tag order; an object carrying one tag is listed
 			// once.
-			array = array.Concat(GameObject.FindGameObjectsWithTag(tag));
+			taggedObjects = taggedObjects.Concat(GameObject.FindGameObjectsWithTag(tag));
 		}
-		return array.ToBuiltin(typeof(GameObject)) as GameObject[];
+		return taggedObjects.ToBuiltin(typeof(GameObject)) as GameObject[];
 	}
 }

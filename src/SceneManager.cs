@@ -1021,23 +1021,23 @@ public class SceneManager : MonoBehaviour
 	public virtual  void  ImpTransKilledLevel3()
 	{
 		AddScore();
-		GameObject go = GameObject.Find("Prefab RebelTransport1");
-		if(go)
+		GameObject transport1 = GameObject.Find("Prefab RebelTransport1");
+		if(transport1)
 		{
-		scriptRebelTransport cs = ((scriptRebelTransport)(go.GetComponent(typeof(scriptRebelTransport))));
-		cs.Depart();
+		scriptRebelTransport transportScript1 = ((scriptRebelTransport)(transport1.GetComponent(typeof(scriptRebelTransport))));
+		transportScript1.Depart();
 		}
-		GameObject go2 = GameObject.Find("Prefab RebelTransport2");
-		if(go2)
+		GameObject transport2 = GameObject.Find("Prefab RebelTransport2");
+		if(transport2)
 		{
-		scriptRebelTransport cs1 = ((scriptRebelTransport)(go2.GetComponent(typeof(scriptRebelTransport))));
-		cs1.Depart();
+		scriptRebelTransport transportScript2 = ((scriptRebelTransport)(transport2.GetComponent(typeof(scriptRebelTransport))));
+		transportScript2.Depart();
 		}
-		GameObject go3 = GameObject.Find("Prefab RebelTransport3");
-		if(go3)
+		GameObject transport3 = GameObject.Find("Prefab RebelTransport3");
+		if(transport3)
 		{
-		scriptRebelTransport cs2 = ((scriptRebelTransport)(go3.GetComponent(typeof(scriptRebelTransport))));
-		cs2.Depart();
+		scriptRebelTransport transportScript3 = ((scriptRebelTransport)(transport3.GetComponent(typeof(scriptRebelTransport))));
+		transportScript3.Depart();
 		}
 		ProtectTransportsMsg.SetActiveRecursively(true);
 		Level3Attacker1.SetActiveRecursively(true);

@@ -12,12 +12,12 @@ public class scriptButton : MonoBehaviour {
 	public GameObject PauseMenu;
 	
 	public virtual void Start () {
-		bool b = true;
+		bool isTrue = true;
 		gui = (GUITexture) GetComponent(typeof(GUITexture));
 		// The inset is an 80 × 80 pixel box offset 215 left and 45 down.
 		Rect r = new Rect(-215, -45, 80, 80);
 		guiTexture.pixelInset = r;
-		if (scriptMainMenu.muted == b) {
+		if (scriptMainMenu.muted == isTrue) {
 			AudioListener.volume = 0;
 		}
 	}

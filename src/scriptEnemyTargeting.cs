@@ -64,8 +64,8 @@ public class scriptEnemyTargeting : MonoBehaviour {
     public void FindAllWithTags(String[] tags){
         for(var a=0;a<tags.Length;a++){
             var FoundObjcets= GameObject.FindGameObjectsWithTag(tags[a]);
-            foreach (var obj in FoundObjcets){
-                Destroy(obj);
+            foreach (var taggedObject in FoundObjcets){
+                Destroy(taggedObject);
             }
         }
     }

@@ -51,36 +51,36 @@ public class scriptRandomWaypoints : UnityEngine.MonoBehaviour
 	public virtual void CreateCloud()
 	{
 		UnityEngine.Vector3 a = UnityEngine.Random.insideUnitSphere * (float)this.diameter;
-		UnityEngine.Quaternion quaternion = UnityEngine.Quaternion.Euler(0f, (float)UnityEngine.Random.Range(0, 360), 0f);
+		UnityEngine.Quaternion rotation = UnityEngine.Quaternion.Euler(0f, (float)UnityEngine.Random.Range(0, 360), 0f);
 		// Height uses a float range, 125 to 300, not the flight bounds used for waypoints.
-		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.go[UnityEngine.Random.Range(0, 3)], this.transform.position + new UnityEngine.Vector3(a.x, (float)UnityEngine.Random.Range(125f, 300f), a.z), quaternion);
-		UnityEngine.Transform component = gameObject.transform;
-		component.parent = this.transform;
+		UnityEngine.GameObject cloud = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.go[UnityEngine.Random.Range(0, 3)], this.transform.position + new UnityEngine.Vector3(a.x, (float)UnityEngine.Random.Range(125f, 300f), a.z), rotation);
+		UnityEngine.Transform cloudTransform = cloud.transform;
+		cloudTransform.parent = this.transform;
 	}
 
 	/// <summary>
 	/// Picks count random waypoints and rerolls any index equal to the previous pick. No waypoint
-	/// repeats back to back, but one can recur later, e.g. 7, 12, 7. num2 starts at 0, so the first
+	/// repeats back to back, but one can recur later, e.g. 7, 12, 7. lastIndex starts at 0, so the first
 	/// pick is never index 0. The list needs at least two entries or the reroll never ends.
 	/// </summary>
 	public virtual System.Collections.Generic.List<UnityEngine.Transform> GetTargets(int count)
 	{
-		int num = 0;
-		int num2 = 0;
-		System.Collections.Generic.List<UnityEngine.Transform> list = new System.Collections.Generic.List<UnityEngine.Transform>();
-		int num3 = 0;
-		while (num3 < count)
+		int index = 0;
+		int lastIndex = 0;
+		System.Collections.Generic.List<UnityEngine.Transform> targets = new System.Collections.Generic.List<UnityEngine.Transform>();
+		int picked = 0;
+		while (picked < count)
 		{
-			num = UnityEngine.Random.Range(0, this.Waypoints.Count);
-			while (RuntimeServices.EqualityOperator(num, num2))
+			index = UnityEngine.Random.Range(0, this.Waypoints.Count);
+			while (RuntimeServices.EqualityOperator(index, lastIndex))
 			{
-				num = UnityEngine.Random.Range(0, this.Waypoints.Count);
+				index = UnityEngine.Random.Range(0, this.Waypoints.Count);
 			}
-			num2 = num;
-			list.Add((UnityEngine.Transform)this.Waypoints[num]);
-			num3++;
+			lastIndex = index;
+			targets.Add((UnityEngine.Transform)this.Waypoints[index]);
+			picked++;
 		}
-		return list;
+		return targets;
 	}
 
 	public virtual void CreateField()
@@ -88,18 +88,18 @@ public class scriptRandomWaypoints : UnityEngine.MonoBehaviour
 		// A new list replaces the old one; waypoints from an earlier call stay as children but
 		// leave the list.
 		this.Waypoints = new System.Collections.Generic.List<UnityEngine.Transform>();
-		UnityEngine.GameObject gameObject = null;
-		int num = 0;
-		while (num < 20)
+		UnityEngine.GameObject waypoint = null;
+		int index = 0;
+		while (index < 20)
 		{
 			UnityEngine.Vector3 a = UnityEngine.Random.insideUnitSphere * (float)this.diameter;
-			UnityEngine.Quaternion quaternion = UnityEngine.Quaternion.Euler(0f, (float)UnityEngine.Random.Range(0, 360), 0f);
-			gameObject = new UnityEngine.GameObject();
-			gameObject.name = RuntimeServices.op_Addition("Waypoint_", num);
-			gameObject.transform.position = this.transform.position + new UnityEngine.Vector3(a.x, (float)UnityEngine.Random.Range(this.FlightFloor, this.FlightCeiling), a.z);
-			this.Waypoints.Add(gameObject.transform);
-			gameObject.transform.parent = this.transform;
-			num++;
+			UnityEngine.Quaternion rotation = UnityEngine.Quaternion.Euler(0f, (float)UnityEngine.Random.Range(0, 360), 0f);
+			waypoint = new UnityEngine.GameObject();
+			waypoint.name = RuntimeServices.op_Addition("Waypoint_", index);
+			waypoint.transform.position = this.transform.position + new UnityEngine.Vector3(a.x, (float)UnityEngine.Random.Range(this.FlightFloor, this.FlightCeiling), a.z);
+			this.Waypoints.Add(waypoint.transform);
+			waypoint.transform.parent = this.transform;
+			index++;
 		}
 	}
 

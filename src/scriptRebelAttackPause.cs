@@ -130,15 +130,15 @@ public class scriptRebelAttackPause : UnityEngine.MonoBehaviour
 	{
 		this.BeginPage(300, 300);
 		this.toolbarInt = UnityEngine.GUILayout.Toolbar(this.toolbarInt, this.toolbarStrings, new UnityEngine.GUILayoutOption[0]);
-		int num = this.toolbarInt;
+		int selectedTab = this.toolbarInt;
 		// Only tabs 0 (Audio) and 3 (System) draw content; Graphics and Stats show an empty page.
-		if (num == 0)
+		if (selectedTab == 0)
 		{
 			this.VolumeControl();
 		}
 		else
 		{
-			if (num == 3)
+			if (selectedTab == 3)
 			{
 				this.ShowDevice();
 			}
@@ -151,20 +151,20 @@ public class scriptRebelAttackPause : UnityEngine.MonoBehaviour
 		this.BeginPage(300, 300);
 		string credit;
 		UnityEngine.Texture icon;
-		int num = 0;
-		string[] array = this.credits;
-		int length;
-		for (length = array.Length; num < length; num++)
+		int creditIndex = 0;
+		string[] creditLines = this.credits;
+		int creditCount;
+		for (creditCount = creditLines.Length; creditIndex < creditCount; creditIndex++)
 		{
-			credit = array[num];
+			credit = creditLines[creditIndex];
 			UnityEngine.GUILayout.Label(credit, new UnityEngine.GUILayoutOption[0]);
 		}
-		int num2 = 0;
-		UnityEngine.Texture[] array2 = this.crediticons;
-		int length2;
-		for (length2 = array2.Length; num2 < length2; num2++)
+		int iconIndex = 0;
+		UnityEngine.Texture[] icons = this.crediticons;
+		int iconCount;
+		for (iconCount = icons.Length; iconIndex < iconCount; iconIndex++)
 		{
-			icon = array2[num2];
+			icon = icons[iconIndex];
 			UnityEngine.GUILayout.Label(icon, new UnityEngine.GUILayoutOption[0]);
 		}
 		this.EndPage();
@@ -220,10 +220,10 @@ public class scriptRebelAttackPause : UnityEngine.MonoBehaviour
 
 	public virtual void FPSUpdate()
 	{
-		float num = UnityEngine.Time.smoothDeltaTime;
-		if (!this.IsGamePaused() && num != 0f)
+		float smoothDelta = UnityEngine.Time.smoothDeltaTime;
+		if (!this.IsGamePaused() && smoothDelta != 0f)
 		{
-			this.fps = 1 / num;
+			this.fps = 1 / smoothDelta;
 		}
 	}
 

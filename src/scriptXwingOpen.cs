@@ -579,8 +579,8 @@ using UnityEngine;
 			LowSpeedTouchPad = BrakeTouchPad;
 			
 			//Cockpit Camera Control
-			GameObject gameObject2 = GameObject.Find("CockpitView_Joystick");
-			CockpitViewTouchPad = (Joystick3D) gameObject2.GetComponent(typeof(Joystick3D));
+			GameObject cockpitViewObject = GameObject.Find("CockpitView_Joystick");
+			CockpitViewTouchPad = (Joystick3D) cockpitViewObject.GetComponent(typeof(Joystick3D));
 			
 			//**********************
 			//Player Camera Controls
@@ -595,16 +595,16 @@ using UnityEngine;
 			MainCam.transform.parent = XwingTransform;
 			
 			//Get Main Camera Component
-			GameObject gameObject3 = GameObject.Find("PlayerCamera");
-			PlayerCam = (Camera) gameObject3.GetComponent(typeof(Camera));
+			GameObject playerCameraObject = GameObject.Find("PlayerCamera");
+			PlayerCam = (Camera) playerCameraObject.GetComponent(typeof(Camera));
 			
 			SkyCam = (Camera) GameObject.Find("SkyCamera").GetComponent(typeof(Camera));
 			if (GameObject.Find("BackGroundCamera") != null)
 				BGCam = (Camera) GameObject.Find("BackGroundCamera").GetComponent(typeof(Camera));
 			
 			//Find Respawn Point 1
-			GameObject gameObject4 = GameObject.Find("PlayerSpawn1");
-			Respawn = gameObject4.transform;
+			GameObject spawnPointObject = GameObject.Find("PlayerSpawn1");
+			Respawn = spawnPointObject.transform;
 			
 			//Get the GameManager Script Component 
 			managerObject = GameObject.Find("Prefab SceneManager");
@@ -3148,10 +3148,10 @@ using UnityEngine;
 		public virtual GameObject[] FindGameObjectsWithTags(String[] tags)
 		{
 			// Merges the results for each tag into one array. Empty tags add nothing.
-			UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+			UnityScript.Lang.Array taggedObjects = new UnityScript.Lang.Array();
 			foreach (String tag in tags)
-				array = array.Concat(GameObject.FindGameObjectsWithTag(tag), new object[0]);
-			return array.ToBuiltin(typeof(GameObject)) as GameObject[];
+				taggedObjects = taggedObjects.Concat(GameObject.FindGameObjectsWithTag(tag), new object[0]);
+			return taggedObjects.ToBuiltin(typeof(GameObject)) as GameObject[];
 		}
 		
 		public virtual IEnumerator  LerpSpeed1(float start, float end, float time)

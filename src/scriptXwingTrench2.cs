@@ -57,10 +57,10 @@ public class scriptXwingTrench2 : MonoBehaviour
 	
 	void  Start ()
 	{
-		var light = GameObject.Find("EngineFlare1").light;
-		var light2 = GameObject.Find("EngineFlare2").light;
-		var light3 = GameObject.Find("EngineFlare3").light;
-		var light4 = GameObject.Find("EngineFlare4").light;
+		var flare1 = GameObject.Find("EngineFlare1").light;
+		var flare2 = GameObject.Find("EngineFlare2").light;
+		var flare3 = GameObject.Find("EngineFlare3").light;
+		var flare4 = GameObject.Find("EngineFlare4").light;
 		rendz = gameObject.GetComponentsInChildren(typeof(Renderer));
 		playerAlive = true;
 	}
@@ -69,8 +69,8 @@ public class scriptXwingTrench2 : MonoBehaviour
 	{
 		float a = TTransform.eulerAngles.y;
 		
-		Quaternion rotation2 = Quaternion.Euler(0, 0, 0);
-		TTransform.rotation = Quaternion.Slerp (TTransform.rotation, rotation2, Time.deltaTime * 1);
+		Quaternion levelRotation = Quaternion.Euler(0, 0, 0);
+		TTransform.rotation = Quaternion.Slerp (TTransform.rotation, levelRotation, Time.deltaTime * 1);
 		float hor = 0;
 		float ver = 0;
 		if(playerAlive)
@@ -279,8 +279,8 @@ public class scriptXwingTrench2 : MonoBehaviour
 			}
 			if (other.gameObject.tag == "TurboGreenLaser")
 			{
-				var managerScript2 = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
-				managerScript2.TrenchLaserHitShield2();
+				var managerScript = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
+				managerScript.TrenchLaserHitShield2();
 				if (damagefx)
 				{
 					Instantiate(damagefx, TTransform.position, TTransform.rotation);
