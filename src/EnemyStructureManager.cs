@@ -337,14 +337,14 @@ public class EnemyStructureManager : MonoBehaviour {
 			transform.parent = null;
 		}
 
-		// Instead of being destroyed at once, the structure is shifted 100000 to 200000 units
-		// along x and dropped to y 0 and z 0, out of sight and out of reach of further hits. It
-		// stays alive so this coroutine can finish its waits.
-		transform.position = new Vector3(transform.position.x + Random.Range(100000, 200000), 0f, 0f);
 		if(IsTrain) {
 			HoverCMD.KillBoxCars();
 			ApplyForce();
 		}
+		// Instead of being destroyed at once, the structure is shifted 100000 to 200000 units
+		// along x and dropped to y 0 and z 0, out of sight and out of reach of further hits. It
+		// stays alive so this coroutine can finish its waits.
+		transform.position = new Vector3(transform.position.x + Random.Range(100000, 200000), 0f, 0f);
 
 		// The mission events run on the mission manager: this object is switched off when the
 		// explosion ends, which would stop them at their first wait.

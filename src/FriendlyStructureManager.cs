@@ -301,10 +301,6 @@ public class FriendlyStructureManager : MonoBehaviour {
  		}
 		
 		
-		// The structure itself gets its own random X offset and zeroed Y and Z before it is
-		// deactivated at the end.
-		transform.position = new Vector3(transform.position.x+Random.Range(100000, 200000),0,0);
-			
 		// checks if object is train section
 		if (IsTrain)
 		{
@@ -312,6 +308,10 @@ public class FriendlyStructureManager : MonoBehaviour {
 	    HoverCMD.KillBoxCars();
 		ApplyForce();
 		}
+
+		// The structure itself gets its own random X offset and zeroed Y and Z before it is
+		// deactivated at the end.
+		transform.position = new Vector3(transform.position.x+Random.Range(100000, 200000),0,0);
 
 		// The mission events run on the mission manager: this object is deactivated below, which
 		// would stop them at their first wait.

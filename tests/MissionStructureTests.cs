@@ -77,6 +77,33 @@ public class MissionStructureTests : GameTest
 		// The accessory structure falls with it but scores nothing of its own (only hits score).
 		Assert.Equal(500 + 500, SceneManager.score);
 		Assert.Equal(1, SceneManager.ties);
+
+		// A train section, enemy or friendly, pushes the loose crate beside the spot where it blew up.
+		Rigidbody crate = MissionWorld.Obj("Crate").AddComponent<Rigidbody>();
+		crate.gameObject.AddComponent<BoxCollider>();
+		crate.useGravity = false;
+		crate.transform.position = new Vector3(0, 260, 1010);
+		var train = w.Structure<EnemyStructureManager>("Engine", new Vector3(0, 260, 1000), s =>
+		{
+			s.IsTarget = s.IsTrain = true;
+			s.Life = 0.5f;
+			s.gameObject.AddComponent<HoverTrain>().Boxcars = new GameObject[0];
+		});
+		var wagon = w.Structure<FriendlyStructureManager>("Wagon", new Vector3(0, 260, 1020), s =>
+		{
+			s.IsTarget = s.IsTrain = true;
+			s.gameObject.AddComponent<HoverTrain>().Boxcars = new GameObject[0];
+		});
+		Host.Run(1);
+		MissionWorld.Hit(train, "Bomb", true);
+		Host.Run(1);
+		float pushed = crate.velocity.z;
+		Assert.True(pushed > 0);
+		MissionWorld.Hit(wagon, "EnemyBomb", true);
+		MissionWorld.Hit(wagon, "EnemyBomb", true);
+		Assert.True(wagon.exploding);
+		Host.Run(1);
+		Assert.True(crate.velocity.z < pushed);
 		MissionWorld.NoErrors();
 	}
 
