@@ -599,8 +599,8 @@ public class FX_3DRadar_Mgr : MonoBehaviour {
 				ProjectileVelocitySqr = TargetRelVelSqr - ProjectileVelocity * ProjectileVelocity + PlayerVel.sqrMagnitude;
 			
 			// Half of the quadratic's linear coefficient. It is doubled below to give b = 2(v.d),
-			// where d is RelPos.
-			float ProjRelativeVelocity = Vector3.Dot(TargetRelVel, RelPos);
+			// where d is -RelPos, the target's offset from the player.
+			float ProjRelativeVelocity = Vector3.Dot(TargetRelVel, -RelPos);
 			
 			// When the leading coefficient is near zero the equation is linear, b*t + c = 0, so t
 			// = -c / b. Negative times are clamped to zero.

@@ -137,13 +137,15 @@ public class RadarTests : GameTest
 	[Fact]
 	public void SelectionReachesTheTargetsHealthAndHealthDrainsShieldsThenHullThenStructure()
 	{
-		Radar();
+		FX_3DRadar_Mgr radar = Radar(m => { m.SetStatus[9] = true; m.ProjectileVelocity = 10; });
 		GameObject player = GameObject.Find("_Player");
 		player.AddComponent<FX_3DRadar_RID>();
 		player.AddComponent<Health1>().CurShields = 500;
 		FX_3DRadar_RID cruiser = Contact("Cruiser", iff.Hostile, 40);
 		Health1 health = cruiser.gameObject.AddComponent<Health1>();
 		health.CurStruct = 250;
+		Rigidbody body = cruiser.gameObject.AddComponent<Rigidbody>();
+		body.useGravity = false;
 		Host.Run(2);
 
 		// The zero-damage hit sent on selection fills the target bar in the very frame of selection.
@@ -157,6 +159,12 @@ public class RadarTests : GameTest
 		Assert.Equal(new[] { 0f, 0f, 50f }, new[] { health.CurShields, health.CurHull, health.CurStruct });
 		Assert.Equal(0.05f, FX_3DRadar_Mgr.BarMaterial[3].GetFloat("_Progress"), 4);
 		Assert.Equal(0.5f, FX_3DRadar_Mgr.BarMaterial[2].GetFloat("_Progress"));
+
+		// A target flying away at 5/s from the player at the origin, for shots at 10/s: they meet
+		// once the target has flown as far again as it is ahead.
+		body.velocity = new Vector3(0, 0, 5);
+		Host.Run(1);
+		Assert.Equal(2 * radar.TargetPos.z, radar.FindIntercept().z, 1);
 		Assert.Empty(Debug.Lines);
 	}
 
