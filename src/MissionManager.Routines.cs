@@ -183,9 +183,7 @@ public partial class MissionManager : MonoBehaviour
 		MissionTitleOBJ.text = MissionTitle;
 		MissionObjectivesOBJ.text = MissionObjectives;
 		UnityEngine.AudioListener cutsceneListener = (UnityEngine.AudioListener) Cutscene1CMD.CSCam.GetComponent(typeof(UnityEngine.AudioListener));
-		// The listener volume is set again here regardless of AttractMode, which undoes the FX
-		// mute applied above.
-		UnityEngine.AudioListener.volume = scriptPauseOptions.hSliderValue3;
+		UnityEngine.AudioListener.volume = scriptPauseOptions.FXMuted ? (float) 0 : scriptPauseOptions.hSliderValue3;
 		if (AttractMode)
 		{
 			UnityEngine.AudioListener.pause = false;
